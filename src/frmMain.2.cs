@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using ADODB;
 
 using Sirius;
-using Sirius.Forms;
 
 using InsERT;
 

@@ -3,12 +3,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using ADODB;
 using InsERT;
-using ErrorHandler;
 using System.Collections.Generic;
-using GrupyCechyTowarow;
 using OfficeOpenXml;
-using Towary;
-using Magazyny;
 
 namespace KalkulacjeCen
 {

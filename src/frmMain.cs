@@ -11,79 +11,8 @@ namespace KalkulacjeCen
 {
 	public partial class frmMain : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label lOkres;
-		private System.Windows.Forms.ComboBox cmbDataDostawy;
-		private System.Windows.Forms.SaveFileDialog mySaveFileDialog;
-		private System.Windows.Forms.Button cmdExport;
-		private System.Windows.Forms.RadioButton rbFiler;
-		private System.Windows.Forms.RadioButton rbNoFilter;
-		private System.ComponentModel.IContainer components;
 		private frmFilter m_Filter;
-		private System.Windows.Forms.ImageList imageList1;
-		private System.Windows.Forms.ProgressBar myProgressBar;
-		private System.Windows.Forms.Panel panelWait;
-		private System.Windows.Forms.TextBox txtCDNettoView2;
-		private System.Windows.Forms.TextBox txtCDVATView2;
-		private System.Windows.Forms.TextBox txtCDBruttoView2;
-		private System.Windows.Forms.Label lCenaDostawy;
-		private System.Windows.Forms.Label lCenaKartotekowa;
-		private System.Windows.Forms.Button cmdPokazDokDostawy;
-		private System.Windows.Forms.TextBox txtDostawca;
-		private System.Windows.Forms.TextBox txtDokumentDostawy;
-		private System.Windows.Forms.TextBox txtSWW;
-		private System.Windows.Forms.TextBox txtPKWIU;
-		private System.Windows.Forms.TextBox txtStawkaVAT;
-		private System.Windows.Forms.Label label4;
-		private System.Windows.Forms.Label label5;
-		private System.Windows.Forms.Label label6;
-		private System.Windows.Forms.Label label9;
-		private System.Windows.Forms.Label label10;
-		private System.Windows.Forms.Panel myPanel;
-		private System.Windows.Forms.Label lSeparator;
-		private System.Windows.Forms.TextBox txtCKZyskEdit;
-		private System.Windows.Forms.TextBox txtCKBruttoEdit;
-		private System.Windows.Forms.TextBox txtCKVATEdit;
-		private System.Windows.Forms.TextBox txtCKNettoEdit;
-		private System.Windows.Forms.TextBox txtCKMarzaEdit;
-		private System.Windows.Forms.Button cmdCKZmien;
-		private System.Windows.Forms.TextBox txtCKZyskView;
-		private System.Windows.Forms.TextBox txtCKBruttoView;
-		private System.Windows.Forms.TextBox txtCKVATView;
-		private System.Windows.Forms.TextBox txtCKNettoView;
-		private System.Windows.Forms.TextBox txtCKMarzaView;
-		private System.Windows.Forms.TextBox txtCDBruttoView;
-		private System.Windows.Forms.TextBox txtCDVATView;
-		private System.Windows.Forms.TextBox txtCDNettoView;
-		private System.Windows.Forms.Label lZyskEdit;
-		private System.Windows.Forms.Label lBruttoEdit;
-		private System.Windows.Forms.Label lVATEdit;
-		private System.Windows.Forms.Label lNettoEdit;
-		private System.Windows.Forms.Label lMarzaEdit;
-		private System.Windows.Forms.Label lZyskView;
-		private System.Windows.Forms.Label lBruttoView;
-		private System.Windows.Forms.Label lVATView;
-		private System.Windows.Forms.Label lNettoView;
-		private System.Windows.Forms.Label lMarzaView;
-		private System.Windows.Forms.DataGridTableStyle dataGridTableStyle1;
-		private System.Windows.Forms.Timer myColorTime;
-		private System.Windows.Forms.Timer myTime;
-		private System.Windows.Forms.Button cmdPobierzTowary;
-		private System.Windows.Forms.ComboBox cmbMagazyn;
-		private System.Windows.Forms.ComboBox cmbGrupa;
-		private System.Windows.Forms.ComboBox cmbCecha;
-		private System.Windows.Forms.Label label3;
-		private System.Windows.Forms.Label lUzytkownik;
-		private System.Windows.Forms.Label lDataCzas;
-		private System.Windows.Forms.Button cmdParameters;
 		private System.Data.OleDb.OleDbConnection m_Connection;
-		private Sirius.GridView myResultGrid;
-		private System.Windows.Forms.Label label8;
-		private System.Windows.Forms.Panel panel2;
-		private System.Windows.Forms.GroupBox groupBox1;
-		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.Panel panel1;
-		private System.Windows.Forms.Label lWait;
 
 		private const string AppRegistryKey = @"SOFTWARE\FENVEREN\KalkulacjeCen";
 
@@ -109,13 +38,6 @@ namespace KalkulacjeCen
 		private DateTime m_dtDateFrom = DateTime.Today;
 		private DateTime m_dtDateTo = DateTime.Today;
 
-		private System.Windows.Forms.GroupBox groupBox2;
-		private System.Windows.Forms.Button cmdZmien;
-		private System.Windows.Forms.ComboBox cmbTyp;
-		private System.Windows.Forms.TextBox txtWartosc;
-		private System.Windows.Forms.ComboBox cmbCena;
-		private System.Windows.Forms.ComboBox cmbOperacja;
-		private System.Windows.Forms.CheckBox checkDataDostawy;
 
 		//ostatnio wybrany element z comboBoxa
 		private int _dateLastSelected;
@@ -376,145 +298,7 @@ namespace KalkulacjeCen
 					}
 				}
 
-				m_ButtonForeColor = cmdPobierzTowary.ForeColor;
-				m_EditBackColor = txtPKWIU.BackColor;
-
-				this.Cursor = Cursors.WaitCursor;
-				myProgressBar.Visible = false;
-				panelWait.Visible = true;
-				this.Refresh();
-				// Parameters must be read before the combos are filled, because the saved
-				// warehouse, group and feature ids decide the initial selections.
-				m_Parameters = new Parameters(m_Connection);
-				m_Parameters.Read();
-
-				myCommand = new OleDbCommand();
-				try
-				{
-					int nTemp = 0;
-					myCommand.Connection = m_Connection;
-					strSQL = "SELECT mag_Id, mag_Symbol, mag_Nazwa FROM sl_Magazyn";
-					strSQL = strSQL + " ORDER BY mag_Symbol";
-					myCommand.CommandText = strSQL;
-					myReader = myCommand.ExecuteReader();
-					cmbMagazyn.Items.Clear();
-					arr = new Object[3];
-					// Index 0 of every filter list is the "any" entry with value 0. The search
-					// loops start at 1, so when no match is found the selection falls back to
-					// index 0.
-					cmbMagazyn.Items.Add(new ComboItem("[dowolny]", 0));
-					while (myReader.Read())
-					{
-						myReader.GetValues(arr);
-						// The id column is converted through its text with int.Parse, so a
-						// non-numeric id throws. That is caught below, and the form then closes.
-						cmbMagazyn.Items.Add(new ComboItem(arr[1].ToString() + " - " + arr[2].ToString(), int.Parse(arr[0].ToString())));
-					}
-					myReader.Close();
-					nTemp = 0;
-					
-					//przy pierwszym uruchomieniu
-					//wykorzytywany jest zwrócony magazyn zawarty w liście rozwijającej
-					if (m_Parameters.IdentyfikatorMagazynu == -1) {
-						for (int i = 1; i < cmbMagazyn.Items.Count; i++) {
-							if (((ComboItem)cmbMagazyn.Items[i]).Value.ToString() == 
-							    m_MagId.ToString()) {
-								nTemp = i;
-								break;
-							}
-						}
-					} else {
-						for (int i = 1; i < cmbMagazyn.Items.Count; i++) {
-							if (((ComboItem)cmbMagazyn.Items[i]).Value.ToString() == 
-							    m_Parameters.IdentyfikatorMagazynu.ToString()) {
-								nTemp = i;
-								break;
-							}
-						}
-					}
-
-					if (cmbMagazyn.Items.Count > 0)
-						cmbMagazyn.SelectedIndex = nTemp;
-
-					strSQL = "SELECT grt_Id, grt_Nazwa FROM sl_GrupaTw";
-					strSQL = strSQL + " ORDER BY grt_Nazwa";
-					myCommand.CommandText = strSQL;
-					myReader = myCommand.ExecuteReader();
-					cmbGrupa.Items.Clear();
-					arr = new Object[2];
-					cmbGrupa.Items.Add(new ComboItem("[dowolna]", 0));
-					while (myReader.Read())
-					{
-						myReader.GetValues(arr);
-						cmbGrupa.Items.Add(new ComboItem(arr[1].ToString(), int.Parse(arr[0].ToString())));
-					}
-					myReader.Close();
-					nTemp = 0;
-					for (int i = 1; i < cmbGrupa.Items.Count; i++)
-					{
-						if (((ComboItem)cmbGrupa.Items[i]).Value.ToString() == m_Parameters.IdentyfikatorGrupyTowarowej.ToString())
-						{
-							nTemp = i;
-							break;
-						}
-					}
-					if (cmbGrupa.Items.Count > 0)
-						cmbGrupa.SelectedIndex = nTemp;
-
-					strSQL = "SELECT ctw_Id, ctw_Nazwa FROM sl_CechaTw";
-					strSQL = strSQL + " ORDER BY ctw_Nazwa";
-					myCommand.CommandText = strSQL;
-					myReader = myCommand.ExecuteReader();
-					cmbCecha.Items.Clear();
-					arr = new Object[2];
-					cmbCecha.Items.Add(new ComboItem("[dowolna]", 0));
-					while (myReader.Read())
-					{
-						myReader.GetValues(arr);
-						cmbCecha.Items.Add(new ComboItem(arr[1].ToString(), int.Parse(arr[0].ToString())));
-					}
-					myReader.Close();
-					nTemp = 0;
-					for (int i = 1; i < cmbCecha.Items.Count; i++)
-					{
-						if (((ComboItem)cmbCecha.Items[i]).Value.ToString() == m_Parameters.IdentyfikatoCechyTowarowej.ToString())
-						{
-							nTemp = i;
-							break;
-						}
-					}
-					if (cmbCecha.Items.Count > 0)
-						cmbCecha.SelectedIndex = nTemp;
-				}
-				finally
-				{
-					if (myCommand != null)
-					{
-						myCommand.Dispose();
-					}
-				}
-				
-				cmbDataDostawy.SelectedIndex = 0;
-				cmbOperacja.SelectedIndex = 0;
-				cmbTyp.SelectedIndex = 0;
-				myResultGrid.DataSource = GetTableStructure();
-				FormatujSiatke(myResultGrid);
-
-				myResultGrid.SortAscent = true;
-				myResultGrid.SortedColumn = 1;
-				myResultGrid.MakeSort();
-
-				// m_bSetControls is raised before the panel is built and laid out.
-				// SetControlPositionAndWidth runs right after CreateMyPanel so the new controls
-				// get their positions.
-				m_bSetControls = true;
-				CreateMyPanel();
-				SetControlPositionAndWidth(null, null);
-				myPanel.Visible = true;
-				this.ActiveControl = myResultGrid;
-				myResultGrid.Focus();
-				this.Visible = true;
-				myColorTime.Enabled = true;
+				PrzygotujOkno();
 			}
 			catch (System.Exception ex)
 			{
@@ -536,6 +320,157 @@ namespace KalkulacjeCen
 				panelWait.Visible = false;
 				this.Refresh();
 			}
+		}
+
+		/// <summary>
+		/// Everything FrmMainLoad does once the licence check has passed: parameters, lists, grid and panel.
+		/// </summary>
+		private void PrzygotujOkno()
+		{
+			OleDbCommand myCommand = null;
+			OleDbDataReader myReader = null;
+			string strSQL = "";
+			object[] arr = null;
+
+			m_ButtonForeColor = cmdPobierzTowary.ForeColor;
+			m_EditBackColor = txtPKWIU.BackColor;
+
+			this.Cursor = Cursors.WaitCursor;
+			myProgressBar.Visible = false;
+			panelWait.Visible = true;
+			this.Refresh();
+			// Parameters must be read before the combos are filled, because the saved
+			// warehouse, group and feature ids decide the initial selections.
+			m_Parameters = new Parameters(m_Connection);
+			m_Parameters.Read();
+
+			myCommand = new OleDbCommand();
+			try
+			{
+				int nTemp = 0;
+				myCommand.Connection = m_Connection;
+				strSQL = "SELECT mag_Id, mag_Symbol, mag_Nazwa FROM sl_Magazyn";
+				strSQL = strSQL + " ORDER BY mag_Symbol";
+				myCommand.CommandText = strSQL;
+				myReader = myCommand.ExecuteReader();
+				cmbMagazyn.Items.Clear();
+				arr = new Object[3];
+				// Index 0 of every filter list is the "any" entry with value 0. The search
+				// loops start at 1, so when no match is found the selection falls back to
+				// index 0.
+				cmbMagazyn.Items.Add(new ComboItem("[dowolny]", 0));
+				while (myReader.Read())
+				{
+					myReader.GetValues(arr);
+					// The id column is converted through its text with int.Parse, so a
+					// non-numeric id throws. That is caught below, and the form then closes.
+					cmbMagazyn.Items.Add(new ComboItem(arr[1].ToString() + " - " + arr[2].ToString(), int.Parse(arr[0].ToString())));
+				}
+				myReader.Close();
+				nTemp = 0;
+				
+				//przy pierwszym uruchomieniu
+				//wykorzytywany jest zwrócony magazyn zawarty w liście rozwijającej
+				if (m_Parameters.IdentyfikatorMagazynu == -1) {
+					for (int i = 1; i < cmbMagazyn.Items.Count; i++) {
+						if (((ComboItem)cmbMagazyn.Items[i]).Value.ToString() == 
+						    m_MagId.ToString()) {
+							nTemp = i;
+							break;
+						}
+					}
+				} else {
+					for (int i = 1; i < cmbMagazyn.Items.Count; i++) {
+						if (((ComboItem)cmbMagazyn.Items[i]).Value.ToString() == 
+						    m_Parameters.IdentyfikatorMagazynu.ToString()) {
+							nTemp = i;
+							break;
+						}
+					}
+				}
+
+				if (cmbMagazyn.Items.Count > 0)
+					cmbMagazyn.SelectedIndex = nTemp;
+
+				strSQL = "SELECT grt_Id, grt_Nazwa FROM sl_GrupaTw";
+				strSQL = strSQL + " ORDER BY grt_Nazwa";
+				myCommand.CommandText = strSQL;
+				myReader = myCommand.ExecuteReader();
+				cmbGrupa.Items.Clear();
+				arr = new Object[2];
+				cmbGrupa.Items.Add(new ComboItem("[dowolna]", 0));
+				while (myReader.Read())
+				{
+					myReader.GetValues(arr);
+					cmbGrupa.Items.Add(new ComboItem(arr[1].ToString(), int.Parse(arr[0].ToString())));
+				}
+				myReader.Close();
+				nTemp = 0;
+				for (int i = 1; i < cmbGrupa.Items.Count; i++)
+				{
+					if (((ComboItem)cmbGrupa.Items[i]).Value.ToString() == m_Parameters.IdentyfikatorGrupyTowarowej.ToString())
+					{
+						nTemp = i;
+						break;
+					}
+				}
+				if (cmbGrupa.Items.Count > 0)
+					cmbGrupa.SelectedIndex = nTemp;
+
+				strSQL = "SELECT ctw_Id, ctw_Nazwa FROM sl_CechaTw";
+				strSQL = strSQL + " ORDER BY ctw_Nazwa";
+				myCommand.CommandText = strSQL;
+				myReader = myCommand.ExecuteReader();
+				cmbCecha.Items.Clear();
+				arr = new Object[2];
+				cmbCecha.Items.Add(new ComboItem("[dowolna]", 0));
+				while (myReader.Read())
+				{
+					myReader.GetValues(arr);
+					cmbCecha.Items.Add(new ComboItem(arr[1].ToString(), int.Parse(arr[0].ToString())));
+				}
+				myReader.Close();
+				nTemp = 0;
+				for (int i = 1; i < cmbCecha.Items.Count; i++)
+				{
+					if (((ComboItem)cmbCecha.Items[i]).Value.ToString() == m_Parameters.IdentyfikatoCechyTowarowej.ToString())
+					{
+						nTemp = i;
+						break;
+					}
+				}
+				if (cmbCecha.Items.Count > 0)
+					cmbCecha.SelectedIndex = nTemp;
+			}
+			finally
+			{
+				if (myCommand != null)
+				{
+					myCommand.Dispose();
+				}
+			}
+			
+			cmbDataDostawy.SelectedIndex = 0;
+			cmbOperacja.SelectedIndex = 0;
+			cmbTyp.SelectedIndex = 0;
+			myResultGrid.DataSource = GetTableStructure();
+			FormatujSiatke(myResultGrid);
+
+			myResultGrid.SortAscent = true;
+			myResultGrid.SortedColumn = 1;
+			myResultGrid.MakeSort();
+
+			// m_bSetControls is raised before the panel is built and laid out.
+			// SetControlPositionAndWidth runs right after CreateMyPanel so the new controls
+			// get their positions.
+			m_bSetControls = true;
+			CreateMyPanel();
+			SetControlPositionAndWidth(null, null);
+			myPanel.Visible = true;
+			this.ActiveControl = myResultGrid;
+			myResultGrid.Focus();
+			this.Visible = true;
+			myColorTime.Enabled = true;
 		}
 
 		private void FrmMainResizeEnd(object sender, System.EventArgs e)
