@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.Odbc;
 using System.Diagnostics;
 using System.IO;
@@ -77,6 +78,7 @@ namespace KalkulacjeCen.Tests
 			c.GetType().GetMethod("Open").Invoke(c, null);
 			Wywolaj(f, "PrzygotujOkno");
 			UstawPole(f, "m_bFirst", false);
+			f.Disposed += (s, e) => c.GetType().GetMethod("Close").Invoke(c, null);
 			Application.DoEvents();
 			return f;
 		}
@@ -89,7 +91,8 @@ namespace KalkulacjeCen.Tests
 			}
 			catch (TargetInvocationException ex)
 			{
-				throw ex.InnerException;
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+				throw;
 			}
 		}
 
@@ -98,6 +101,19 @@ namespace KalkulacjeCen.Tests
 		{
 			Wywolaj(A_Obiekt, A_strMetoda, A_Sender, EventArgs.Empty);
 			Application.DoEvents();
+		}
+
+		/// <summary>Clicks "Pobierz towary" and returns the listed rows' column A_strKolumna, as the grid shows them.</summary>
+		public static List<string> Pobierz(frmMain A_Okno, string A_strKolumna = "w_Symbol")
+		{
+			Klik(A_Okno, "CmdPobierzTowaryClick");
+			return Kolumna(A_Okno, A_strKolumna);
+		}
+
+		public static List<string> Kolumna(frmMain A_Okno, string A_strKolumna)
+		{
+			DataView dv = Pole(A_Okno, "myResultGrid").dataView;
+			return dv.Cast<DataRowView>().Select(r => Convert.ToString(r[A_strKolumna])).ToList();
 		}
 
 		public static dynamic Pole(object A_Obiekt, string A_strNazwa)

@@ -22,6 +22,21 @@ namespace Sirius
 			set { PreferredRowHeight = value; }
 		}
 
+		/// <summary>
+		/// The grid lists rows and adds none: the bound view takes no new rows, so an empty list has no
+		/// cell to edit.
+		/// </summary>
+		public new object DataSource
+		{
+			get { return base.DataSource; }
+			set
+			{
+				if (value is DataView)
+					((DataView)value).AllowNew = false;
+				base.DataSource = value;
+			}
+		}
+
 		public DataView dataView
 		{
 			get { return DataSource as DataView; }
