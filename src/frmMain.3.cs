@@ -101,9 +101,11 @@ namespace KalkulacjeCen
 					string s = " UPDATE tw_Cena SET";
 					s += " tc_CenaNetto" + nIdxCena.ToString() + " = " + cenaNetto.ToString().Replace(",", ".") + ",";
 					s += " tc_CenaBrutto" + nIdxCena.ToString() + " = " + cenaBrutto.ToString().Replace(",", ".") + ",";
-					s += " tc_Zysk" + nIdxCena.ToString() + " = (tc_CenaNetto" + nIdxCena.ToString() + " - tc_CenaNetto0),";
-					s += " tc_Narzut" + nIdxCena.ToString() + " = ROUND((tc_CenaNetto" + nIdxCena.ToString() + " - tc_CenaNetto0) / (CASE tc_CenaNetto0 WHEN 0 THEN 1 ELSE tc_CenaNetto0 END) * 100, 2),";
-					s += " tc_Marza" + nIdxCena.ToString() + " = ROUND((tc_CenaNetto" + nIdxCena.ToString() + " - tc_CenaNetto0) / (CASE tc_CenaNetto" + nIdxCena.ToString() + " WHEN 0 THEN 1 ELSE tc_CenaNetto" + nIdxCena.ToString() + " END) * 100, 2),";
+					// SET expressions read the row as it was before the update, so the new net price is
+					// used itself here, not its column.
+					s += " tc_Zysk" + nIdxCena.ToString() + " = (" + cenaNetto.ToString().Replace(",", ".") + " - tc_CenaNetto0),";
+					s += " tc_Narzut" + nIdxCena.ToString() + " = ROUND((" + cenaNetto.ToString().Replace(",", ".") + " - tc_CenaNetto0) / (CASE tc_CenaNetto0 WHEN 0 THEN 1 ELSE tc_CenaNetto0 END) * 100, 2),";
+					s += " tc_Marza" + nIdxCena.ToString() + " = ROUND((" + cenaNetto.ToString().Replace(",", ".") + " - tc_CenaNetto0) / (CASE " + cenaNetto.ToString().Replace(",", ".") + " WHEN 0 THEN 1 ELSE " + cenaNetto.ToString().Replace(",", ".") + " END) * 100, 2),";
 					s += " tc_DataKursuWaluty = GETDATE()";
 					s += String.Format(" WHERE tc_IdTowar = {0}", nIdTowar);
 
