@@ -226,9 +226,10 @@ namespace KalkulacjeCen
 					row++;
                     for (int i = 1; i < this.myResultGrid.TableStyles[0].GridColumnStyles.Count; i++)
 					{
-                        // Values are written as text, so the SUM formulas read cells holding
-                        // strings.
-                        sheet.Cells[row, i].Value = this.myResultGrid.dataView[j][this.myResultGrid.TableStyles[0].GridColumnStyles[i].MappingName].ToString();
+                        // Decimal values stay numbers, so the SUM formulas below add them; the
+                        // rest is written as text.
+                        object oWartosc = this.myResultGrid.dataView[j][this.myResultGrid.TableStyles[0].GridColumnStyles[i].MappingName];
+                        sheet.Cells[row, i].Value = oWartosc is decimal ? oWartosc : oWartosc.ToString();
 					}
 				}
 				// One blank row separates data from totals; totals sit at row count + 3.

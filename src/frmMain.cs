@@ -511,7 +511,7 @@ namespace KalkulacjeCen
 			}
 			else if (e.KeyCode == Keys.PageDown)
 			{
-				if (myResultGrid.CurrentRowIndex > myResultGrid.Count - myResultGrid.CurrentRowIndex - 1)
+				if (myResultGrid.CurrentRowIndex > myResultGrid.Count - 21)
 					myResultGrid.CurrentRowIndex = myResultGrid.Count - 1;
 				else myResultGrid.CurrentRowIndex = myResultGrid.CurrentRowIndex + 20;
 			}
