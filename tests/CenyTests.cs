@@ -138,5 +138,70 @@ namespace KalkulacjeCen.Tests
 				Assert.Equal(new[] { "8", "21", "32" }, Okno.Kolumna(f, "w_Cena2"));
 			}
 		}
+
+		[Fact]
+		public void BulkChange_RepeatedRowsOfOneProductChangeItOnce()
+		{
+			Baza.Przygotuj();
+			using (frmMain f = Okno.Otworz())
+			{
+				((ComboBox)Okno.Pole(f, "cmbMagazyn")).SelectedIndex = 0;
+				Assert.Equal(new[] { "A1", "A1", "B2", "F6" }, Okno.Pobierz(f));
+				((ComboBox)Okno.Pole(f, "cmbTyp")).SelectedIndex = 1;
+				((ComboBox)Okno.Pole(f, "cmbOperacja")).SelectedIndex = 1;
+				Okno.Pole(f, "txtWartosc").Text = "10";
+				Okno.ZDialogami(() => Okno.Klik(f, "CmdZmienClick"), Okno.Komunikat(DialogResult.Yes));
+				Assert.StartsWith("8.8000 22.0000 ", Ceny("tc_CenaNetto0"));
+				Assert.Equal(new[] { "8,8", "8,8", "22", "33" }, Okno.Kolumna(f, "w_CenaKartotekowa"));
+			}
+		}
+
+		[Fact]
+		public void GrossMode_GridShowsGrossMarginsOnGrossAndSavesNetFromGross()
+		{
+			Baza.Przygotuj(Baza.Ustawienia + "'1', '0', '0', '9', '1', '2', '7', '7', '1')");
+			using (frmMain f = Okno.Otworz())
+			{
+				Okno.Pobierz(f);
+				Assert.Equal(new[] { "12,3", "10", "51,22" }, new[] { "w_Cena1", "w_Cena1b", "w_Marza1" }.Select(k => Okno.Kolumna(f, k)[0]));
+				Assert.Equal(new[] { "10,00", "12,30" }, Teksty(f, "txtC1NettoEdit", "txtC1BruttoEdit"));
+				Control.ControlCollection panel = ((Panel)Okno.Pole(f, "myPanel")).Controls;
+				panel["txtC1BruttoEdit"].Text = "24,60";
+				Okno.ZDialogami(() => Okno.Klik(f, "CmdCenyZapiszClick", panel["cmdC1Zapisz"]), Okno.Komunikat(DialogResult.Yes));
+				Assert.StartsWith("20.0000|24.6000 ", Ceny("tc_CenaNetto1, tc_CenaBrutto1"));
+
+				((ComboBox)Okno.Pole(f, "cmbTyp")).SelectedIndex = 1;
+				((ComboBox)Okno.Pole(f, "cmbOperacja")).SelectedIndex = 1;
+				((ComboBox)Okno.Pole(f, "cmbCena")).SelectedIndex = 1;
+				Okno.Pole(f, "txtWartosc").Text = "10";
+				Okno.ZDialogami(() => Okno.Klik(f, "CmdZmienClick"), Okno.Komunikat(DialogResult.Yes));
+				Assert.StartsWith("22.0000|27.0600 ", Ceny("tc_CenaNetto1, tc_CenaBrutto1"));
+				Assert.Equal(new[] { "27,06", "22" }, new[] { "w_Cena1", "w_Cena1b" }.Select(k => Okno.Kolumna(f, k)[0]));
+			}
+		}
+
+		[Fact]
+		public void Rounding_Flag2GivesWholeUnitsWithHalvesDownAndFlag4OneDecimalPlace()
+		{
+			Baza.Przygotuj();
+			using (frmMain f = Okno.Otworz())
+			{
+				Okno.Pobierz(f);
+				Control.ControlCollection panel = ((Panel)Okno.Pole(f, "myPanel")).Controls;
+				Okno.Pole(f, "m_Parameters").ZaokraglanieNormalne = 2;
+				panel["txtCKNettoEdit"].Text = "13,50";
+				Okno.ZDialogami(() => Okno.Klik(f, "CmdCKZmienClick"), Okno.Komunikat(DialogResult.Yes));
+				panel["txtC1NettoEdit"].Text = "12,50";
+				Okno.ZDialogami(() => Okno.Klik(f, "CmdCenyZapiszClick", panel["cmdC1Zapisz"]), Okno.Komunikat(DialogResult.Yes));
+				Assert.StartsWith("13.0000|12.0000|14.7600 ", Ceny("tc_CenaNetto0, tc_CenaNetto1, tc_CenaBrutto1"));
+
+				Okno.Pole(f, "m_Parameters").ZaokraglanieNormalne = 4;
+				panel["txtCKNettoEdit"].Text = "12,37";
+				Okno.ZDialogami(() => Okno.Klik(f, "CmdCKZmienClick"), Okno.Komunikat(DialogResult.Yes));
+				panel["txtC1NettoEdit"].Text = "10,33";
+				Okno.ZDialogami(() => Okno.Klik(f, "CmdCenyZapiszClick", panel["cmdC1Zapisz"]), Okno.Komunikat(DialogResult.Yes));
+				Assert.StartsWith("12.4000|10.3300|12.7000 ", Ceny("tc_CenaNetto0, tc_CenaNetto1, tc_CenaBrutto1"));
+			}
+		}
 	}
 }

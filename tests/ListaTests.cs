@@ -8,8 +8,6 @@ namespace KalkulacjeCen.Tests
 {
 	public class ListaTests
 	{
-		const string Ustawienia = "INSERT INTO adr__Ewid (adr_Id, adr_Symbol, adr_Skrytka, adr_Powiat, adr_Gmina, adr_Poczta, adr_NIP, adr_Kod, adr_Telefon, adr_Faks, adr_NrLokalu) VALUES (-1, 'KALKULACJECEN', ";
-
 		static string[] Kolumny(frmMain f)
 		{
 			GridView g = Okno.Pole(f, "myResultGrid");
@@ -19,7 +17,7 @@ namespace KalkulacjeCen.Tests
 		[Fact]
 		public void J2_ListsAreFilledWithSavedIdsSelectedAndGridAndPanelFollowParameters()
 		{
-			Baza.Przygotuj(Ustawienia + "'2', '2', '1', '9', '1', '1', '5', '5', '1')");
+			Baza.Przygotuj(Baza.Ustawienia + "'2', '2', '1', '9', '1', '1', '5', '5', '1')");
 			using (frmMain f = Okno.Otworz())
 			{
 				ComboBox mag = Okno.Pole(f, "cmbMagazyn"), grupa = Okno.Pole(f, "cmbGrupa"), cecha = Okno.Pole(f, "cmbCecha");
@@ -85,6 +83,66 @@ namespace KalkulacjeCen.Tests
 				Assert.Equal(1, g.CurrentRowIndex);
 				Okno.Wywolaj(f, "FrmMainKeyDown", f, new KeyEventArgs(Keys.Home));
 				Assert.Equal(0, g.CurrentRowIndex);
+			}
+		}
+
+		[Fact]
+		public void PobierzFilters_WarehouseGroupFeatureKindsAndBlockedFlags()
+		{
+			Baza.Przygotuj();
+			using (frmMain f = Okno.Otworz())
+			{
+				ComboBox mag = Okno.Pole(f, "cmbMagazyn"), grupa = Okno.Pole(f, "cmbGrupa"), cecha = Okno.Pole(f, "cmbCecha");
+				mag.SelectedIndex = 0;
+				Assert.Equal(new[] { "A1", "A1", "B2", "F6" }, Okno.Pobierz(f));
+				Assert.Contains("9,0000", Okno.Kolumna(f, "w_Stan"));
+				mag.SelectedIndex = 2;
+				Assert.Equal(new[] { "A1" }, Okno.Pobierz(f));
+				mag.SelectedIndex = 1;
+				grupa.SelectedIndex = 2;
+				Assert.Equal(new[] { "F6" }, Okno.Pobierz(f));
+				grupa.SelectedIndex = 0;
+				cecha.SelectedIndex = 1;
+				Assert.Equal(new[] { "A1", "F6" }, Okno.Pobierz(f));
+			}
+			Baza.Przygotuj(Baza.Ustawienia + "'1', '0', '0', '6', '3', '1', '7', '7', '1')");
+			using (frmMain f = Okno.Otworz())
+			{
+				((CheckBox)Okno.Pole(f, "checkDataDostawy")).Checked = false;
+				Assert.Equal(new[] { "C3", "D4" }, Okno.Pobierz(f));
+			}
+			Baza.Przygotuj(Baza.Ustawienia + "'1', '0', '0', '1', '2', '1', '7', '7', '1')");
+			using (frmMain f = Okno.Otworz())
+			{
+				((CheckBox)Okno.Pole(f, "checkDataDostawy")).Checked = false;
+				Assert.Equal(new[] { "E5" }, Okno.Pobierz(f));
+			}
+		}
+
+		[Fact]
+		public void PageKeys_MoveTwentyRowsAndStopAtTheEnds()
+		{
+			Baza.Przygotuj("INSERT INTO tw__Towar (tw_Id, tw_Symbol, tw_IdVatSp, tw_IdVatZak) SELECT 100 + i, 'X' || lpad(i::text, 2, '0'), 1, 1 FROM generate_series(1, 47) i;"
+				+ " INSERT INTO tw_Cena (tc_IdTowar) SELECT 100 + i FROM generate_series(1, 47) i; INSERT INTO tw_Stan SELECT 100 + i, 1, 1 FROM generate_series(1, 47) i");
+			using (frmMain f = Okno.Otworz())
+			{
+				((CheckBox)Okno.Pole(f, "checkDataDostawy")).Checked = false;
+				Assert.Equal(50, Okno.Pobierz(f).Count);
+				GridView g = Okno.Pole(f, "myResultGrid");
+				g.CurrentRowIndex = 26;
+				Okno.Wywolaj(f, "FrmMainKeyDown", f, new KeyEventArgs(Keys.PageDown));
+				Assert.Equal(46, g.CurrentRowIndex);
+				Okno.Wywolaj(f, "FrmMainKeyDown", f, new KeyEventArgs(Keys.PageDown));
+				Assert.Equal(49, g.CurrentRowIndex);
+				Okno.Wywolaj(f, "FrmMainKeyDown", f, new KeyEventArgs(Keys.PageUp));
+				Assert.Equal(29, g.CurrentRowIndex);
+				g.CurrentRowIndex = 12;
+				Okno.Wywolaj(f, "FrmMainKeyDown", f, new KeyEventArgs(Keys.PageUp));
+				Assert.Equal(0, g.CurrentRowIndex);
+				g.dataView.RowFilter = "w_Id < 128";
+				g.CurrentRowIndex = 12;
+				Okno.Wywolaj(f, "FrmMainKeyDown", f, new KeyEventArgs(Keys.PageDown));
+				Assert.Equal(29, g.CurrentRowIndex);
 			}
 		}
 	}

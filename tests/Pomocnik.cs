@@ -20,6 +20,8 @@ namespace KalkulacjeCen.Tests
 	{
 		public const string Nazwa = "kalkulacje_test";
 		public const string ConnectionString = "Provider=SQLOLEDB.1;Password=kalk;Persist Security Info=True;User ID=kalk;Initial Catalog=" + Nazwa + ";Data Source=localhost";
+		/// <summary>The add-on's settings record; the values follow, from adr_Skrytka to adr_NrLokalu.</summary>
+		public const string Ustawienia = "INSERT INTO adr__Ewid (adr_Id, adr_Symbol, adr_Skrytka, adr_Powiat, adr_Gmina, adr_Poczta, adr_NIP, adr_Kod, adr_Telefon, adr_Faks, adr_NrLokalu) VALUES (-1, 'KALKULACJECEN', ";
 		private static bool s_bUtworzona;
 
 		public static void Przygotuj(params string[] A_Polecenia)
