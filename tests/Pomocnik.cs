@@ -14,7 +14,8 @@ using Xunit;
 namespace KalkulacjeCen.Tests
 {
 	/// <summary>
-	/// The tests' own database (stubs/db.sh creates it once a run), filled with dane.sql before each test.
+	/// The tests' own database (stubs/db.sh creates it once a run, when the saved grid widths are
+	/// dropped too), filled with dane.sql before each test.
 	/// </summary>
 	static class Baza
 	{
@@ -34,6 +35,7 @@ namespace KalkulacjeCen.Tests
 				Process p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(strKatalog, "stubs", "db.sh") + "\" " + Nazwa) { UseShellExecute = false });
 				p.WaitForExit();
 				Assert.Equal(0, p.ExitCode);
+				Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\FENVEREN\KalkulacjeCen\Lista", false);
 				s_bUtworzona = true;
 			}
 			Wykonaj(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dane.sql")));
