@@ -76,6 +76,13 @@ namespace Sirius
 				rsk.SetValue("Column" + ListNumber, Width);
 		}
 
+		/// <summary>
+		/// A list cell is not edited: no edit box covers the arrow or the formatted text.
+		/// </summary>
+		protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string displayText, bool cellIsVisible)
+		{
+		}
+
 		protected virtual string Tekst(object A_Wartosc)
 		{
 			return string.Format(StringFormat, A_Wartosc);
