@@ -185,7 +185,6 @@ namespace KalkulacjeCen
 			string strNIP = "",strSQL = "",strPodmiotNIP = "";
 			String strNazwaFirmy = "";
 			object myObject = null;
-			object[] arr = null;
 			DateTime expiryDate = new DateTime(2020, 04, 05);
 			try
 			{
