@@ -6,7 +6,8 @@ here=$(cd "$(dirname "$0")" && pwd)
 db=${1:-kalkulacje}
 as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else sudo -u postgres "$@"; fi; }
 if ! pg_isready -q -h localhost; then
-	ver=$(ls /etc/postgresql | sort -V | tail -n 1)
+	ver=$(ls /etc/postgresql 2>/dev/null | sort -V | tail -n 1)
+	[ -n "$ver" ] || { ver=$(ls /usr/lib/postgresql | sort -V | tail -n 1); pg_createcluster "$ver" main; }
 	if [ "$(id -u)" = 0 ]; then pg_ctlcluster "$ver" main start; else sudo pg_ctlcluster "$ver" main start; fi
 	for i in $(seq 30); do pg_isready -q -h localhost && break; sleep 1; done
 fi
