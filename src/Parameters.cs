@@ -199,8 +199,9 @@ namespace KalkulacjeCen
 			if (dr.Read()) {
 				dr.GetValues(values);
 
-				if (!Convert.IsDBNull(values[0]))
-					long.TryParse(Convert.ToString(values[0]), out m_MagId);
+				long nMagId;
+				if (!Convert.IsDBNull(values[0]) && long.TryParse(Convert.ToString(values[0]), out nMagId))
+					m_MagId = nMagId;
 
 				if (!Convert.IsDBNull(values[1])) {
 					m_GrupaId = 0;

@@ -75,13 +75,13 @@ namespace KalkulacjeCen
 				{
 					for (int i = 0; i < 10; i++)
 					{
-						// Columns 0-9 hold the ten price level names; an empty name leaves the
+						// Columns 0-9 hold the ten price level names; an empty or NULL name leaves the
 						// designer label such as "Marża 3:" in place.
-						if (!string.IsNullOrEmpty(odr.GetString(i)))
+						if (!string.IsNullOrEmpty(odr.GetValue(i).ToString()))
 						{
 							if (this.Controls.ContainsKey(string.Format("lMarza{0}", i + 1)))
 							{
-								this.Controls[string.Format("lMarza{0}", i + 1)].Text = string.Format("Marża - {0}:", odr.GetString(i));
+								this.Controls[string.Format("lMarza{0}", i + 1)].Text = string.Format("Marża - {0}:", odr.GetValue(i).ToString());
 							}
 						}
 					}
@@ -91,9 +91,9 @@ namespace KalkulacjeCen
 					// leave gaps in the numbers rather than shifting them.
 					for (int i = 10; i < 18; i++)
 					{
-						if (!string.IsNullOrEmpty(odr.GetString(i)))
+						if (!string.IsNullOrEmpty(odr.GetValue(i).ToString()))
 						{
-							cmbPoleWlasne.Items.Add(new ComboItem(odr.GetString(i), i - 9));
+							cmbPoleWlasne.Items.Add(new ComboItem(odr.GetValue(i).ToString(), i - 9));
 						}
 					}
 				}

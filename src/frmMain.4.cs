@@ -512,6 +512,7 @@ namespace KalkulacjeCen
             {
                 gv.RowHeight = width;
             }
+            rsk.Close();
             // Existing styles are removed first, so only the style built here applies when the
             // method runs again.
             gv.TableStyles.Clear();

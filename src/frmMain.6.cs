@@ -542,7 +542,7 @@ namespace KalkulacjeCen
                     { myPanel.Controls["txtC" + i + "MarzaEdit"].Text = ""; ((TextBox)myPanel.Controls["txtC" + i + "MarzaEdit"]).ReadOnly = true; }
 
                     if (myPanel.Controls.ContainsKey("cmdC" + i + "Zapisz"))
-                        myPanel.Controls["cmdC" + i + "Zapisz"].Enabled = true;
+                        myPanel.Controls["cmdC" + i + "Zapisz"].Enabled = false;
                 }
             }
 

@@ -53,8 +53,8 @@ namespace KalkulacjeCen
 		private static string EscapeFilterValue(string value)
 		{
 			// Doubling single quotes keeps user text inside the quoted LIKE literal of a DataView
-			// filter.
-			return value.Replace("'", "''");
+			// filter, and brackets make *, %, [ and ] plain characters rather than wildcards.
+			return System.Text.RegularExpressions.Regex.Replace(value.Replace("'", "''"), @"[*%\[\]]", "[$0]");
 		}
 
 		private void Filtruj()
@@ -200,67 +200,72 @@ namespace KalkulacjeCen
 			lWait.Visible = true;
 			this.Refresh();
 
-			// The old file is removed first so EPPlus builds a fresh workbook rather than opening
-			// the existing one.
-			if (File.Exists(sFileName))
+			try
 			{
-				File.Delete(sFileName);
-			}
-			using (OfficeOpenXml.ExcelPackage p = new OfficeOpenXml.ExcelPackage(new FileInfo(sFileName)))
-			{
-				OfficeOpenXml.ExcelWorksheet sheet = p.Workbook.Worksheets.Add("KalkulacjeCen");
-				sheet.PrinterSettings.Orientation = OfficeOpenXml.eOrientation.Landscape;
-                int row = 1;
-                // Column style 0 is skipped, so grid column i lands in sheet column i and data
-                // starts at row 2 under the header.
-                for (int i = 1; i < this.myResultGrid.TableStyles[0].GridColumnStyles.Count; i++)
-                {
-                    sheet.Cells[row, i].Value = this.myResultGrid.TableStyles[0].GridColumnStyles[i].HeaderText;
-                }
-                using (OfficeOpenXml.ExcelRange r = sheet.Cells[row, 1, row, this.myResultGrid.TableStyles[0].GridColumnStyles.Count + 1])
+				// The old file is removed first so EPPlus builds a fresh workbook rather than opening
+				// the existing one.
+				if (File.Exists(sFileName))
 				{
-					r.Style.Font.Bold = true;
+					File.Delete(sFileName);
 				}
-                for (int j = 0; j < this.myResultGrid.Count; j++)
+				using (OfficeOpenXml.ExcelPackage p = new OfficeOpenXml.ExcelPackage(new FileInfo(sFileName)))
 				{
-					row++;
+					OfficeOpenXml.ExcelWorksheet sheet = p.Workbook.Worksheets.Add("KalkulacjeCen");
+					sheet.PrinterSettings.Orientation = OfficeOpenXml.eOrientation.Landscape;
+                    int row = 1;
+                    // Column style 0 is skipped, so grid column i lands in sheet column i and data
+                    // starts at row 2 under the header.
                     for (int i = 1; i < this.myResultGrid.TableStyles[0].GridColumnStyles.Count; i++)
+                    {
+                        sheet.Cells[row, i].Value = this.myResultGrid.TableStyles[0].GridColumnStyles[i].HeaderText;
+                    }
+                    using (OfficeOpenXml.ExcelRange r = sheet.Cells[row, 1, row, this.myResultGrid.TableStyles[0].GridColumnStyles.Count + 1])
 					{
-                        // Decimal values stay numbers, so the SUM formulas below add them; the
-                        // rest is written as text.
-                        object oWartosc = this.myResultGrid.dataView[j][this.myResultGrid.TableStyles[0].GridColumnStyles[i].MappingName];
-                        sheet.Cells[row, i].Value = oWartosc is decimal ? oWartosc : oWartosc.ToString();
+						r.Style.Font.Bold = true;
 					}
-				}
-				// One blank row separates data from totals; totals sit at row count + 3.
-				row += 2;
-                for (int i = 1; i < this.myResultGrid.TableStyles[0].GridColumnStyles.Count; i++)
-				{
-                    // The type of the first visible row decides whether a column gets a SUM, so
-                    // only decimal columns are totalled, over rows 2 to row - 2.
-                    object oRow = this.myResultGrid.dataView[0][this.myResultGrid.TableStyles[0].GridColumnStyles[i].MappingName];
-					if (oRow != null && oRow.GetType() == typeof(decimal))
+                    for (int j = 0; j < this.myResultGrid.Count; j++)
 					{
-						using (OfficeOpenXml.ExcelRange r = sheet.Cells[2, i, row - 2, i])
+						row++;
+                        for (int i = 1; i < this.myResultGrid.TableStyles[0].GridColumnStyles.Count; i++)
 						{
-							sheet.Cells[row, i].Formula = String.Format("SUM({0})", r.Address);
+                            // Decimal values stay numbers, so the SUM formulas below add them; the
+                            // rest is written as text.
+                            object oWartosc = this.myResultGrid.dataView[j][this.myResultGrid.TableStyles[0].GridColumnStyles[i].MappingName];
+                            sheet.Cells[row, i].Value = oWartosc is decimal ? oWartosc : oWartosc.ToString();
 						}
 					}
-				}
+					// One blank row separates data from totals; totals sit at row count + 3.
+					row += 2;
+                    for (int i = 1; i < this.myResultGrid.TableStyles[0].GridColumnStyles.Count; i++)
+					{
+                        // The type of the first visible row decides whether a column gets a SUM, so
+                        // only decimal columns are totalled, over rows 2 to row - 2.
+                        object oRow = this.myResultGrid.dataView[0][this.myResultGrid.TableStyles[0].GridColumnStyles[i].MappingName];
+						if (oRow != null && oRow.GetType() == typeof(decimal))
+						{
+							using (OfficeOpenXml.ExcelRange r = sheet.Cells[2, i, row - 2, i])
+							{
+								sheet.Cells[row, i].Formula = String.Format("SUM({0})", r.Address);
+							}
+						}
+					}
 
-                using (OfficeOpenXml.ExcelRange r = sheet.Cells[1, 1, row, this.myResultGrid.TableStyles[0].GridColumnStyles.Count + 1])
-				{
-					r.AutoFitColumns();
-				}
-				row += 2;
+                    using (OfficeOpenXml.ExcelRange r = sheet.Cells[1, 1, row, this.myResultGrid.TableStyles[0].GridColumnStyles.Count + 1])
+					{
+						r.AutoFitColumns();
+					}
+					row += 2;
 
-				p.Save();
+					p.Save();
+				}
 			}
-
-			m_bProcessing = false;
-			lWait.Visible = false;
-			this.Cursor = oCursor;
-			this.Refresh();
+			finally
+			{
+				m_bProcessing = false;
+				lWait.Visible = false;
+				this.Cursor = oCursor;
+				this.Refresh();
+			}
 			
 			MessageBox.Show(this, "Eksport został wykonany poprawnie.", "Eksport do pliku XLSX", MessageBoxButtons.OK, MessageBoxIcon.Information);
 		} // CmdExportClick()

@@ -69,7 +69,7 @@ namespace KalkulacjeCen
 					if (nPos2 >= 0)
 					{
 						strPassword = strC.Substring(nPos, nPos2 - nPos);
-						strPassword.Trim();
+						strPassword = strPassword.Trim();
 					}
 				}
 				else
@@ -86,7 +86,7 @@ namespace KalkulacjeCen
 						if (nPos2 >= 0)
 						{
 							strUserID = strC.Substring(nPos, nPos2 - nPos);
-							strUserID.Trim();
+							strUserID = strUserID.Trim();
 						}
 					}
 				}
@@ -98,7 +98,7 @@ namespace KalkulacjeCen
 					if (nPos2 >= 0)
 					{
 						strInitialCatalog = strC.Substring(nPos, nPos2 - nPos);
-						strInitialCatalog.Trim();
+						strInitialCatalog = strInitialCatalog.Trim();
 					}
 				}
 				nPos = strC.IndexOf(strSet);
@@ -109,7 +109,7 @@ namespace KalkulacjeCen
 					if (nPos2 >= 0)
 					{
 						strDataSouces = strC.Substring(nPos, nPos2 - nPos);
-						strDataSouces.Trim();
+						strDataSouces = strDataSouces.Trim();
 					}
 				}
 				gt = new GT();
@@ -135,7 +135,7 @@ namespace KalkulacjeCen
 					m_SubiektGT = (InsERT.Subiekt)gt.Uruchom(0, 0);
 				}
 
-				if (!strC[strC.Length - 1].Equals(";"))
+				if (!strC[strC.Length - 1].Equals(';'))
 					strC = strC + ";";
 
 				// The timeout and language are added after the host's own settings. A trailing ';'
@@ -146,9 +146,10 @@ namespace KalkulacjeCen
 				m_MagId = A_MagId;
 				lUzytkownik.Text = A_Personel;
 			}
-			catch (System.Exception)
+			catch (System.Exception ex)
 			{
 				m_bLoadError = true;
+				strMessage = ex.Message;
 				System.Windows.Forms.MessageBox.Show(
 					/* Owner   */ this,
 					/* Text    */ strMessage, 
@@ -595,6 +596,7 @@ namespace KalkulacjeCen
 				SetControlPositionAndWidth(null, null);
 				this.Invalidate();
 			}
+			myZakup.Dispose();
 			this.Cursor = oldCursor;
 		}
 	}

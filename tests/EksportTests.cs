@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -13,20 +14,23 @@ namespace KalkulacjeCen.Tests
 		public void J10_ExportWritesHeadersOneRowPerListedRowAndTotals()
 		{
 			Baza.Przygotuj();
-			string plik = Path.Combine(Path.GetTempPath(), "kalkulacje_eksport.xlsx");
+			string plik = Path.Combine(Path.GetTempPath(), "kalkulacje_eksport.xlsx"), nieKatalog = Path.Combine(Path.GetTempPath(), "kalkulacje_plik");
 			File.Delete(plik);
+			File.WriteAllText(nieKatalog, "");
+			Func<string, Func<Form, bool>> zapisz = nazwa => d =>
+			{
+				if (d.GetType().Name != "DialogForm")
+					return false;
+				d.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = nazwa;
+				d.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+				return true;
+			};
 			using (frmMain f = Okno.Otworz())
 			{
 				Okno.Pobierz(f);
+				Assert.Throws<InvalidOperationException>(() => Okno.ZDialogami(() => Okno.Klik(f, "CmdExportClick"), zapisz(Path.Combine(nieKatalog, "eksport.xlsx"))));
 				List<string> teksty = new List<string>();
-				Okno.ZDialogami(() => Okno.Klik(f, "CmdExportClick"), d =>
-				{
-					if (d.GetType().Name != "DialogForm")
-						return false;
-					d.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = plik;
-					d.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-					return true;
-				}, Okno.Komunikat(DialogResult.OK, teksty));
+				Okno.ZDialogami(() => Okno.Klik(f, "CmdExportClick"), zapisz(plik), Okno.Komunikat(DialogResult.OK, teksty));
 				Assert.Equal(new[] { "Eksport do pliku XLSX: Eksport został wykonany poprawnie." }, teksty);
 			}
 			using (ExcelPackage p = new ExcelPackage(new FileInfo(plik)))

@@ -17,7 +17,8 @@ namespace KalkulacjeCen.Tests
 		[Fact]
 		public void J9_FilterKeepsMatchingRowsAndNoFilterBringsAllBack()
 		{
-			Baza.Przygotuj();
+			Baza.Przygotuj("ALTER TABLE tw_Parametr ALTER COLUMN twp_NazwaCeny4 DROP NOT NULL, ALTER COLUMN twp_Nazwa2 DROP NOT NULL;"
+				+ " UPDATE tw_Parametr SET twp_NazwaCeny4 = NULL, twp_Nazwa2 = NULL; UPDATE tw__Towar SET tw_Opis = 'rabat 5% [promocja]' WHERE tw_Id = 2");
 			using (frmMain f = Okno.Otworz())
 			{
 				Okno.Pobierz(f);
@@ -27,6 +28,8 @@ namespace KalkulacjeCen.Tests
 				Okno.Klik(f, "RbNoFilterClick");
 				Assert.Equal(new[] { "A1", "B2", "F6" }, Okno.Kolumna(f, "w_Symbol"));
 				Assert.True(Okno.Pole(f, "rbNoFilter").Checked);
+				Okno.ZDialogami(() => Okno.Klik(f, "RbFilerClick"), Okno.Dialog<frmFilter>(d => { d.txtOpis.Text = "5% [promocja]"; Okno.Klik(d, "CmdOKClick"); }));
+				Assert.Equal(new[] { "B2" }, Okno.Kolumna(f, "w_Symbol"));
 			}
 		}
 
