@@ -81,10 +81,16 @@ namespace KalkulacjeCen
                         double.TryParse(txtCKVATEdit.Text, out dVAT);
                         
                         double.TryParse(myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_VATSp"].ToString(), out dNetto);
-                        // Net is recovered from the VAT amount: 23.00 at rate 23 gives 100.00. The
-                        // rate acts as a divisor here, so a row rate of 0 does not yield a finite
-                        // net.
-                        dNetto = Math.Round(dVAT / (dNetto / 100), 2);
+                        // Net is recovered from the VAT amount: 23.00 at rate 23 gives 100.00. At
+                        // rate 0 no amount gives a net, so the net in its field stays and VAT is 0.
+                        if (dNetto != 0)
+                            dNetto = Math.Round(dVAT / (dNetto / 100), 2);
+                        else
+                        {
+                            double.TryParse(txtCKNettoEdit.Text, out dNetto);
+                            dVAT = 0;
+                            txtCKVATEdit.Text = dVAT.ToString("#0.00");
+                        }
                         txtCKNettoEdit.Text = dNetto.ToString("#0.00");
 
                         dBrutto = dNetto + dVAT;
@@ -257,7 +263,14 @@ namespace KalkulacjeCen
                         double.TryParse(myPanel.Controls["txtC" + i + "VATEdit"].Text, out dVAT);
                         
                         double.TryParse(myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_VATSp"].ToString(), out dNetto);
-                        dNetto = Math.Round(dVAT / (dNetto / 100), 2);
+                        if (dNetto != 0)
+                            dNetto = Math.Round(dVAT / (dNetto / 100), 2);
+                        else
+                        {
+                            double.TryParse(myPanel.Controls["txtC" + i + "NettoEdit"].Text, out dNetto);
+                            dVAT = 0;
+                            myPanel.Controls["txtC" + i + "VATEdit"].Text = dVAT.ToString("#0.00");
+                        }
                         myPanel.Controls["txtC" + i + "NettoEdit"].Text = dNetto.ToString("#0.00");
 
                         dBrutto = dNetto + dVAT;
