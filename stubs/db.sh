@@ -8,8 +8,11 @@ as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else sudo -u 
 if ! pg_isready -q -h localhost; then
 	ver=$(ls /etc/postgresql 2>/dev/null | sort -V | tail -n 1)
 	[ -n "$ver" ] || { ver=$(ls /usr/lib/postgresql | sort -V | tail -n 1); pg_createcluster "$ver" main; }
-	if [ "$(id -u)" = 0 ]; then pg_ctlcluster "$ver" main start; else sudo pg_ctlcluster "$ver" main start; fi
-	for i in $(seq 30); do pg_isready -q -h localhost && break; sleep 1; done
+	# a server that was just killed may still hold the socket lock for a moment: try the start again until it is up
+	for i in $(seq 30); do
+		pg_isready -q -h localhost && break
+		if [ "$(id -u)" = 0 ]; then pg_ctlcluster "$ver" main start; else sudo pg_ctlcluster "$ver" main start; fi || sleep 1
+	done
 fi
 as_pg psql -q -v ON_ERROR_STOP=1 -d postgres <<SQL
 SET client_min_messages TO warning;
