@@ -47,7 +47,7 @@ namespace KalkulacjeCen
 
 		public long IdentyfikatorMagazynu { get { return m_MagId; } set { m_MagId = value; } }
 		public long IdentyfikatorGrupyTowarowej { get { return m_GrupaId; } set { m_GrupaId = value; } }
-		public long IdentyfikatoCechyTowarowej { get { return m_CechaId; } set { m_CechaId = value; } }
+		public long IdentyfikatorCechyTowarowej { get { return m_CechaId; } set { m_CechaId = value; } }
 
 		public bool WidocznoscNazwy { get { return m_bWNazwa; } set { m_bWNazwa = value; } }
 		public bool WidocznoscJm { get { return m_bWJm; } set { m_bWJm = value; } }

@@ -16,11 +16,11 @@ namespace KalkulacjeCen
 		private System.Windows.Forms.Button cmdExport;
 		private System.Windows.Forms.RadioButton rbNoFilter;
 		/// <summary>
-		/// Image order matters. Index 0 is the filter-on image used by rbFiler, and index 1 is the
+		/// Image order matters. Index 0 is the filter-on image used by rbFilter, and index 1 is the
 		/// filter-off image used by rbNoFilter.
 		/// </summary>
 		private System.Windows.Forms.ImageList imageList1;
-		private System.Windows.Forms.RadioButton rbFiler;
+		private System.Windows.Forms.RadioButton rbFilter;
 		private System.Windows.Forms.Button cmdParameters;
 		private System.Windows.Forms.Label lUzytkownik;
 		private System.Windows.Forms.Label label3;
@@ -129,7 +129,7 @@ namespace KalkulacjeCen
 			this.cmdExport = new System.Windows.Forms.Button();
 			this.rbNoFilter = new System.Windows.Forms.RadioButton();
 			this.imageList1 = new System.Windows.Forms.ImageList(this.components);
-			this.rbFiler = new System.Windows.Forms.RadioButton();
+			this.rbFilter = new System.Windows.Forms.RadioButton();
 			this.cmdParameters = new System.Windows.Forms.Button();
 			this.lUzytkownik = new System.Windows.Forms.Label();
 			this.label3 = new System.Windows.Forms.Label();
@@ -228,7 +228,7 @@ namespace KalkulacjeCen
 			this.panel1.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
 			this.panel1.Controls.Add(this.cmdExport);
 			this.panel1.Controls.Add(this.rbNoFilter);
-			this.panel1.Controls.Add(this.rbFiler);
+			this.panel1.Controls.Add(this.rbFilter);
 			this.panel1.Controls.Add(this.cmdParameters);
 			this.panel1.Controls.Add(this.lUzytkownik);
 			this.panel1.Controls.Add(this.label3);
@@ -276,18 +276,18 @@ namespace KalkulacjeCen
 			this.imageList1.Images.SetKeyName(0, "funnel_add.ico");
 			this.imageList1.Images.SetKeyName(1, "funnel_delete.ico");
 			// 
-			// rbFiler
+			// rbFilter
 			// 
-			this.rbFiler.Appearance = System.Windows.Forms.Appearance.Button;
-			this.rbFiler.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.rbFiler.ImageIndex = 0;
-			this.rbFiler.ImageList = this.imageList1;
-			this.rbFiler.Location = new System.Drawing.Point(219, 1);
-			this.rbFiler.Name = "rbFiler";
-			this.rbFiler.Size = new System.Drawing.Size(42, 32);
-			this.rbFiler.TabIndex = 30;
-			this.rbFiler.UseVisualStyleBackColor = true;
-			this.rbFiler.Click += new System.EventHandler(this.RbFilerClick);
+			this.rbFilter.Appearance = System.Windows.Forms.Appearance.Button;
+			this.rbFilter.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.rbFilter.ImageIndex = 0;
+			this.rbFilter.ImageList = this.imageList1;
+			this.rbFilter.Location = new System.Drawing.Point(219, 1);
+			this.rbFilter.Name = "rbFilter";
+			this.rbFilter.Size = new System.Drawing.Size(42, 32);
+			this.rbFilter.TabIndex = 30;
+			this.rbFilter.UseVisualStyleBackColor = true;
+			this.rbFilter.Click += new System.EventHandler(this.RbFilterClick);
 			// 
 			// cmdParameters
 			// 

@@ -131,9 +131,9 @@ namespace KalkulacjeCen
 			}
 		} // Filtruj()
 
-		private void RbFilerClick(object sender, EventArgs e)
+		private void RbFilterClick(object sender, EventArgs e)
 		{
-			this.rbFiler.Checked = true;
+			this.rbFilter.Checked = true;
 			this.rbNoFilter.Checked = false;
 
 			if (m_Filter == null)
@@ -152,11 +152,11 @@ namespace KalkulacjeCen
 			{
 				this.RbNoFilterClick(null, null);
 			}
-		} // RbFilerClick()
+		} // RbFilterClick()
 
 		private void RbNoFilterClick(object sender, EventArgs e)
 		{
-			this.rbFiler.Checked = false;
+			this.rbFilter.Checked = false;
 			this.rbNoFilter.Checked = true;
 
 			if (m_Filter != null)

@@ -50,7 +50,7 @@ namespace KalkulacjeCen
 			string strC = "",strConnect = "Initial Catalog=";
 			string strPass = "Password=",strUser = "User ID=",strSet = "Data Source=";
 			Boolean bLogin = false;
-			string strDataSouces = "",strPassword = "",strUserID = "";
+			string strDataSource = "",strPassword = "",strUserID = "";
 			string strInitialCatalog = "",strMessage = "";
 			int nPos = 0,nPos2 = 0;
 			try
@@ -108,8 +108,8 @@ namespace KalkulacjeCen
 					nPos2 = strC.IndexOf(";",nPos);
 					if (nPos2 >= 0)
 					{
-						strDataSouces = strC.Substring(nPos, nPos2 - nPos);
-						strDataSouces = strDataSouces.Trim();
+						strDataSource = strC.Substring(nPos, nPos2 - nPos);
+						strDataSource = strDataSource.Trim();
 					}
 				}
 				gt = new GT();
@@ -127,7 +127,7 @@ namespace KalkulacjeCen
 					else
 						gt.Autentykacja = InsERT.AutentykacjaEnum.gtaAutentykacjaWindows;
 					
-					gt.Serwer = strDataSouces;
+					gt.Serwer = strDataSource;
 					gt.Baza = strInitialCatalog;
 					gt.Produkt = InsERT.ProduktEnum.gtaProduktSubiekt;
 					// The Subiekt instance is started here and kept in m_SubiektGT. It is released
@@ -433,7 +433,7 @@ namespace KalkulacjeCen
 				nTemp = 0;
 				for (int i = 1; i < cmbCecha.Items.Count; i++)
 				{
-					if (((ComboItem)cmbCecha.Items[i]).Value.ToString() == m_Parameters.IdentyfikatoCechyTowarowej.ToString())
+					if (((ComboItem)cmbCecha.Items[i]).Value.ToString() == m_Parameters.IdentyfikatorCechyTowarowej.ToString())
 					{
 						nTemp = i;
 						break;

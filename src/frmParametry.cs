@@ -46,7 +46,7 @@ namespace KalkulacjeCen
 
 			Wypelnij(cmbMagazyn, "SELECT mag_Id, mag_Symbol, mag_Nazwa FROM sl_Magazyn ORDER BY mag_Symbol", m_Parameters.IdentyfikatorMagazynu);
 			Wypelnij(cmbGrupa, "SELECT grt_Id, grt_Nazwa FROM sl_GrupaTw ORDER BY grt_Nazwa", m_Parameters.IdentyfikatorGrupyTowarowej);
-			Wypelnij(cmbCecha, "SELECT ctw_Id, ctw_Nazwa FROM sl_CechaTw ORDER BY ctw_Nazwa", m_Parameters.IdentyfikatoCechyTowarowej);
+			Wypelnij(cmbCecha, "SELECT ctw_Id, ctw_Nazwa FROM sl_CechaTw ORDER BY ctw_Nazwa", m_Parameters.IdentyfikatorCechyTowarowej);
 
 			object[] par = new object[10];
 			using (OleDbCommand cmd = new OleDbCommand("SELECT twp_NazwaCeny1, twp_NazwaCeny2, twp_NazwaCeny3, twp_NazwaCeny4, twp_NazwaCeny5, twp_NazwaCeny6, twp_NazwaCeny7, twp_NazwaCeny8, twp_NazwaCeny9, twp_NazwaCeny10 FROM tw_Parametr", m_Connection))
@@ -113,7 +113,7 @@ namespace KalkulacjeCen
 		{
 			m_Parameters.IdentyfikatorMagazynu = ((ComboItem)cmbMagazyn.SelectedItem).Value;
 			m_Parameters.IdentyfikatorGrupyTowarowej = ((ComboItem)cmbGrupa.SelectedItem).Value;
-			m_Parameters.IdentyfikatoCechyTowarowej = ((ComboItem)cmbCecha.SelectedItem).Value;
+			m_Parameters.IdentyfikatorCechyTowarowej = ((ComboItem)cmbCecha.SelectedItem).Value;
 			m_Parameters.Towary = chkTowary.Checked;
 			m_Parameters.Uslugi = chkUslugi.Checked;
 			m_Parameters.Opakowania = chkOpakowania.Checked;

@@ -22,13 +22,13 @@ namespace KalkulacjeCen.Tests
 			using (frmMain f = Okno.Otworz())
 			{
 				Okno.Pobierz(f);
-				Okno.ZDialogami(() => Okno.Klik(f, "RbFilerClick"), Okno.Dialog<frmFilter>(d => { d.txtSymbol.Text = "b"; Okno.Klik(d, "CmdOKClick"); }));
+				Okno.ZDialogami(() => Okno.Klik(f, "RbFilterClick"), Okno.Dialog<frmFilter>(d => { d.txtSymbol.Text = "b"; Okno.Klik(d, "CmdOKClick"); }));
 				Assert.Equal(new[] { "B2" }, Okno.Kolumna(f, "w_Symbol"));
 				Assert.Equal("16,00", Okno.Pole(f, "txtCDNettoView").Text);
 				Okno.Klik(f, "RbNoFilterClick");
 				Assert.Equal(new[] { "A1", "B2", "F6" }, Okno.Kolumna(f, "w_Symbol"));
 				Assert.True(Okno.Pole(f, "rbNoFilter").Checked);
-				Okno.ZDialogami(() => Okno.Klik(f, "RbFilerClick"), Okno.Dialog<frmFilter>(d => { d.txtOpis.Text = "5% [promocja]"; Okno.Klik(d, "CmdOKClick"); }));
+				Okno.ZDialogami(() => Okno.Klik(f, "RbFilterClick"), Okno.Dialog<frmFilter>(d => { d.txtOpis.Text = "5% [promocja]"; Okno.Klik(d, "CmdOKClick"); }));
 				Assert.Equal(new[] { "B2" }, Okno.Kolumna(f, "w_Symbol"));
 			}
 		}
@@ -40,7 +40,7 @@ namespace KalkulacjeCen.Tests
 			using (frmMain f = Okno.Otworz())
 			{
 				Okno.Pobierz(f);
-				Okno.ZDialogami(() => Okno.Klik(f, "RbFilerClick"), Okno.Dialog<frmFilter>(d =>
+				Okno.ZDialogami(() => Okno.Klik(f, "RbFilterClick"), Okno.Dialog<frmFilter>(d =>
 				{
 					Assert.Equal(new[] { "Kolor", "Kraj" }, d.cmbPoleWlasne.Items.Cast<object>().Select(o => o.ToString()));
 					d.cmbPoleWlasne.SelectedIndex = 1;
@@ -48,7 +48,7 @@ namespace KalkulacjeCen.Tests
 					Okno.Klik(d, "CmdOKClick");
 				}));
 				Assert.Equal(new[] { "A1" }, Okno.Kolumna(f, "w_Symbol"));
-				Okno.ZDialogami(() => Okno.Klik(f, "RbFilerClick"), Okno.Dialog<frmFilter>(d =>
+				Okno.ZDialogami(() => Okno.Klik(f, "RbFilterClick"), Okno.Dialog<frmFilter>(d =>
 				{
 					d.txtPoleWlasne.Text = "";
 					d.cmbStan.SelectedIndex = 1;
@@ -56,7 +56,7 @@ namespace KalkulacjeCen.Tests
 					Okno.Klik(d, "CmdOKClick");
 				}));
 				Assert.Equal(new[] { "A1", "B2" }, Okno.Kolumna(f, "w_Symbol"));
-				Okno.ZDialogami(() => Okno.Klik(f, "RbFilerClick"), Okno.Dialog<frmFilter>(d =>
+				Okno.ZDialogami(() => Okno.Klik(f, "RbFilterClick"), Okno.Dialog<frmFilter>(d =>
 				{
 					d.txtStan.Text = "";
 					d.cmbMarza1.SelectedIndex = 3;
@@ -66,7 +66,7 @@ namespace KalkulacjeCen.Tests
 					Okno.Klik(d, "CmdOKClick");
 				}));
 				Assert.Equal(new[] { "B2" }, Okno.Kolumna(f, "w_Symbol"));
-				Okno.ZDialogami(() => Okno.Klik(f, "RbFilerClick"), Okno.Dialog<frmFilter>(d => Okno.Klik(d, "CmdCancelClick")));
+				Okno.ZDialogami(() => Okno.Klik(f, "RbFilterClick"), Okno.Dialog<frmFilter>(d => Okno.Klik(d, "CmdCancelClick")));
 				Assert.Equal(new[] { "A1", "B2", "F6" }, Okno.Kolumna(f, "w_Symbol"));
 			}
 		}

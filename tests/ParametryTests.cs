@@ -13,7 +13,7 @@ namespace KalkulacjeCen.Tests
 
 		static string Stan(Parameters p)
 		{
-			return string.Join("|", p.IdentyfikatorMagazynu, p.IdentyfikatorGrupyTowarowej, p.IdentyfikatoCechyTowarowej,
+			return string.Join("|", p.IdentyfikatorMagazynu, p.IdentyfikatorGrupyTowarowej, p.IdentyfikatorCechyTowarowej,
 				p.Towary, p.Uslugi, p.Opakowania, p.Komplety, p.Niezablokowane, p.Zablokowane, p.WgCenNetto,
 				p.WidocznoscNazwy, p.WidocznoscJm, p.WidocznoscDatyDostawy, p.ZaokraglanieNormalne,
 				string.Concat(Enumerable.Range(0, 12).Select(i => p.ObslugaCeny(i) ? "1" : "0")));
