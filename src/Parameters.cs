@@ -43,7 +43,7 @@ namespace KalkulacjeCen
 		private bool m_bAktywne = true;
 		private bool m_bCenyNetto = true;
 
-		private int m_bZaokraglanieNormalne = 1;
+		private int m_nZaokraglanieNormalne = 1;
 
 		public long IdentyfikatorMagazynu { get { return m_MagId; } set { m_MagId = value; } }
 		public long IdentyfikatorGrupyTowarowej { get { return m_GrupaId; } set { m_GrupaId = value; } }
@@ -111,7 +111,7 @@ namespace KalkulacjeCen
 		public bool Niezablokowane { get { return m_bAktywne; } set { m_bAktywne = value; } }
 		public bool Zablokowane { get { return m_bNieAktywne; } set { m_bNieAktywne = value; } }
 		public bool WgCenNetto { get { return m_bCenyNetto; } set { m_bCenyNetto = value; } }
-		public int ZaokraglanieNormalne { get { return m_bZaokraglanieNormalne; } set { m_bZaokraglanieNormalne = value; } }
+		public int ZaokraglanieNormalne { get { return m_nZaokraglanieNormalne; } set { m_nZaokraglanieNormalne = value; } }
 
 		/// <summary>
 		/// Expects an open connection. A price level whose name in tw_Parametr is empty or NULL
@@ -359,17 +359,17 @@ namespace KalkulacjeCen
 				// assigns 1 and discards them, so 7 reads as 1, 6 as 6 and 3 as 1.
 				if (!Convert.IsDBNull(values[8])) {
 					if (long.TryParse(Convert.ToString(values[8]), out lTempValue)) {
-						m_bZaokraglanieNormalne = 0;
+						m_nZaokraglanieNormalne = 0;
 						if (lTempValue >= 4) {
-							m_bZaokraglanieNormalne += 4;
+							m_nZaokraglanieNormalne += 4;
 							lTempValue = lTempValue - 4;
 						}
 						if (lTempValue >= 2) {
-							m_bZaokraglanieNormalne += 2;
+							m_nZaokraglanieNormalne += 2;
 							lTempValue = lTempValue - 2;
 						}
 						if (lTempValue >= 1) {
-							m_bZaokraglanieNormalne = 1;
+							m_nZaokraglanieNormalne = 1;
 							lTempValue = lTempValue - 1;
 						}
 					}
@@ -387,14 +387,14 @@ namespace KalkulacjeCen
 		{
 			OleDbCommand sqlQuery = new OleDbCommand();
 			int adr_id = 0;
-			int nSumuj = ((m_bTowary) ? 1 : 0) + ((m_bUslugi) ? 2 : 0) + ((m_bOpakowania) ? 4 : 0) + ((m_bKomplety) ? 8 : 0);
+			int nRodzaje = ((m_bTowary) ? 1 : 0) + ((m_bUslugi) ? 2 : 0) + ((m_bOpakowania) ? 4 : 0) + ((m_bKomplety) ? 8 : 0);
 			int nBlokada = ((m_bAktywne) ? 1 : 0) + ((m_bNieAktywne) ? 2 : 0);
 			// Exactly one of the two bits is ever set, so the value is 1 for net and 2 for gross.
 			int nCenyNetto = ((m_bCenyNetto) ? 1 : 0) + ((!m_bCenyNetto) ? 2 : 0);
 			// The rounding mode is written back as it stands. Any int round-trips, though Read
 			// only rebuilds from bits 1, 2 and 4.
-			int nZaokraglanieNormalne = m_bZaokraglanieNormalne;
-			long nNazwyCen = ((m_bWNazwa) ? 1 : 0) + ((m_bWJm) ? 2 : 0) + ((m_bWDataDostawy) ? 4 : 0);
+			int nZaokraglanieNormalne = m_nZaokraglanieNormalne;
+			long nWidocznosc = ((m_bWNazwa) ? 1 : 0) + ((m_bWJm) ? 2 : 0) + ((m_bWDataDostawy) ? 4 : 0);
 			long lObslugaCen = ((m_bOCena1) ? 1 : 0) + ((m_bOCena2) ? 2 : 0) + ((m_bOCena3) ? 4 : 0) + ((m_bOCena4) ? 8 : 0) + ((m_bOCena5) ? 16 : 0) + ((m_bOCena6) ? 32 : 0) + ((m_bOCena7) ? 64 : 0) + ((m_bOCena8) ? 128 : 0) + ((m_bOCena9) ? 256 : 0) + ((m_bOCena10) ? 512 : 0);
 
 			sqlQuery.Connection = m_myConnection;
@@ -423,10 +423,10 @@ namespace KalkulacjeCen
 				strSelect = "UPDATE adr__Ewid SET adr_Skrytka = '" + m_MagId.ToString() + "',";
 				strSelect += " adr_Powiat = '" + m_GrupaId.ToString() + "',";
 				strSelect += " adr_Gmina = '" + m_CechaId.ToString() + "',";
-				strSelect += " adr_Poczta = '" + nSumuj.ToString() + "',";
+				strSelect += " adr_Poczta = '" + nRodzaje.ToString() + "',";
 				strSelect += " adr_NIP = '" + nBlokada.ToString() + "',";
 				strSelect += " adr_Kod = '" + nCenyNetto.ToString() + "',";
-				strSelect += " adr_Telefon = '" + nNazwyCen.ToString() + "',";
+				strSelect += " adr_Telefon = '" + nWidocznosc.ToString() + "',";
 				strSelect += " adr_NrLokalu = '" + nZaokraglanieNormalne.ToString() + "',";
 				strSelect += " adr_Faks = '" + lObslugaCen.ToString() + "'";
 				strSelect += " WHERE (adr_Symbol LIKE ?)";
@@ -434,8 +434,8 @@ namespace KalkulacjeCen
 				// adr_IdObiektu reuses the new negative id and adr_TypAdresu is 0.
 				strSelect = "INSERT adr__Ewid (adr_Id, adr_TypAdresu, adr_IdObiektu, adr_Skrytka, adr_Powiat, adr_Gmina, adr_Poczta, adr_NIP, adr_Kod, adr_Telefon, adr_NrLokalu, adr_Faks, adr_Symbol)";
 				strSelect += " VALUES(" + adr_id.ToString() + ", 0, " + adr_id.ToString() + ", '" + m_MagId.ToString() + "', '" + m_GrupaId.ToString() + "',";
-				strSelect += " '" + m_CechaId.ToString() + "', '" + nSumuj.ToString() + "', '" + nBlokada.ToString() + "', '" + nCenyNetto.ToString() + "',";
-				strSelect += " '" + nNazwyCen.ToString() + "', '" + nZaokraglanieNormalne.ToString() + "', '" + lObslugaCen.ToString() + "', ?)";
+				strSelect += " '" + m_CechaId.ToString() + "', '" + nRodzaje.ToString() + "', '" + nBlokada.ToString() + "', '" + nCenyNetto.ToString() + "',";
+				strSelect += " '" + nWidocznosc.ToString() + "', '" + nZaokraglanieNormalne.ToString() + "', '" + lObslugaCen.ToString() + "', ?)";
 			}
 			sqlQuery.CommandText = strSelect;
 			sqlQuery.ExecuteNonQuery();

@@ -33,8 +33,8 @@ namespace KalkulacjeCen
 				cenaKartotekowa = Math.Round(cenaKartotekowa);
 			}
 			// Flag 4 keeps one decimal place, otherwise two; 12.345 becomes 12.34.
-			int n = (m_Parameters.ZaokraglanieNormalne & 4) != 0 ? 1 : 2;
-			cenaKartotekowa = Math.Round(cenaKartotekowa, n);
+			int nMiejsceZKonca = (m_Parameters.ZaokraglanieNormalne & 4) != 0 ? 1 : 2;
+			cenaKartotekowa = Math.Round(cenaKartotekowa, nMiejsceZKonca);
 
 			if (!refreshOnly)
 			{

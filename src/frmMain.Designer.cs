@@ -647,9 +647,9 @@ namespace KalkulacjeCen
 			this.txtWartosc.Size = new System.Drawing.Size(116, 20);
 			this.txtWartosc.TabIndex = 132;
 			this.txtWartosc.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.txtWartosc.Enter += new System.EventHandler(this.TxtEnter2);
+			this.txtWartosc.Enter += new System.EventHandler(this.TxtWartoscEnter);
 			this.txtWartosc.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TxtKeyPress);
-			this.txtWartosc.Leave += new System.EventHandler(this.TxtLeave2);
+			this.txtWartosc.Leave += new System.EventHandler(this.TxtWartoscLeave);
 			// 
 			// cmbCena
 			// 

@@ -395,7 +395,7 @@ namespace KalkulacjeCen
         /// Formats the value only, with no recalculation, for fields that do not drive other
         /// figures.
         /// </summary>
-        private void TxtLeave2(Object sender, EventArgs e)
+        private void TxtWartoscLeave(Object sender, EventArgs e)
         {
             ControlTools.Double_Leave(sender, e);
         }
@@ -582,10 +582,10 @@ namespace KalkulacjeCen
             double dNetto = 0, dVAT = 0, dBrutto = 0, dMarza = 0, dZysk = 0;
             int iTmp = 10;
 
-            int iTmp2 = 0;
+            int nDokDostawyId = 0;
             // Becomes true if at least one price level is enabled. The save-all button is enabled
             // only then.
-            bool isEnovaKoniec = false;
+            bool bCenaWlaczona = false;
 
             txtStawkaVAT.Text = myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_VATZkOpis"].ToString();
             txtPKWIU.Text = myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_PKWiU"].ToString();
@@ -644,7 +644,7 @@ namespace KalkulacjeCen
             {
                 if (m_Parameters.ObslugaCeny(i))
                 {
-                    isEnovaKoniec = true;
+                    bCenaWlaczona = true;
                     dNetto = 0; dBrutto = 0; dVAT = 0; double dZakup = 0; dMarza = 0;
                     // When WgCenNetto is false the two columns are read the other way round:
                     // w_Cena{i}b fills the net fields and w_Cena{i} fills the gross fields.
@@ -693,11 +693,11 @@ namespace KalkulacjeCen
                 }
             }
 
-            iTmp2 = 0;
+            nDokDostawyId = 0;
             // A missing or unparsable delivery document id counts as 0, and the button to show the
             // document stays disabled.
-            int.TryParse(myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_DokDostawyId"].ToString(), out iTmp2);
-            cmdPokazDokDostawy.Enabled = iTmp2 != 0;
+            int.TryParse(myResultGrid.dataView[myResultGrid.CurrentRowIndex]["w_DokDostawyId"].ToString(), out nDokDostawyId);
+            cmdPokazDokDostawy.Enabled = nDokDostawyId != 0;
 
             txtPKWIU.BackColor = m_EditBackColor;
             // An empty PKWiU is highlighted in red unless the purchase VAT rate is exactly 22. The
@@ -713,7 +713,7 @@ namespace KalkulacjeCen
             cmdCKZmien.Enabled = true;
             ctrl = myPanel.Controls.Find("cmdZapiszWszystkie", false);
             if (ctrl != null && ctrl.Length > 0)
-                myPanel.Controls["cmdZapiszWszystkie"].Enabled = isEnovaKoniec;
+                myPanel.Controls["cmdZapiszWszystkie"].Enabled = bCenaWlaczona;
         }
 
     }

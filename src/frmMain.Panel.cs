@@ -28,14 +28,14 @@ namespace KalkulacjeCen
             }
 
             int i = 0;
-            System.Windows.Forms.Control[] maskedEditControlFind = null;
+            System.Windows.Forms.Control[] findControl = null;
             TextBox txtWork = null;
             Label lblWork = null;
             Button cmdWork = null;
 
             int nColumns = 0;
             string sHeaderText = "";
-            bool bFlaga = false;
+            bool bCenaWlaczona = false;
             int nTabIndex = 0;
 
             // Starts from 6 leading grid columns and drops one for each hidden optional column
@@ -61,68 +61,68 @@ namespace KalkulacjeCen
             // behind, and the new controls can reuse the same names.
             for (i = 1; i <= 10; ++i)
             {
-                maskedEditControlFind = myPanel.Controls.Find("lC" + i.ToString(), false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("lC" + i.ToString(), false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("lC" + i.ToString());
                 }
-                maskedEditControlFind = myPanel.Controls.Find("txtC" + i.ToString() + "MarzaView", false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("txtC" + i.ToString() + "MarzaView", false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("txtC" + i.ToString() + "MarzaView");
                 }
-                maskedEditControlFind = myPanel.Controls.Find("txtC" + i.ToString() + "NettoView", false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("txtC" + i.ToString() + "NettoView", false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("txtC" + i.ToString() + "NettoView");
                 }
-                maskedEditControlFind = myPanel.Controls.Find("txtC" + i.ToString() + "VATView", false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("txtC" + i.ToString() + "VATView", false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("txtC" + i.ToString() + "VATView");
                 }
-                maskedEditControlFind = myPanel.Controls.Find("txtC" + i.ToString() + "BruttoView", false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("txtC" + i.ToString() + "BruttoView", false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("txtC" + i.ToString() + "BruttoView");
                 }
-                maskedEditControlFind = myPanel.Controls.Find("txtC" + i.ToString() + "ZyskView", false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("txtC" + i.ToString() + "ZyskView", false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("txtC" + i.ToString() + "ZyskView");
                 }
-                maskedEditControlFind = myPanel.Controls.Find("txtC" + i.ToString() + "MarzaEdit", false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("txtC" + i.ToString() + "MarzaEdit", false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("txtC" + i.ToString() + "MarzaEdit");
                 }
-                maskedEditControlFind = myPanel.Controls.Find("txtC" + i.ToString() + "NettoEdit", false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("txtC" + i.ToString() + "NettoEdit", false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("txtC" + i.ToString() + "NettoEdit");
                 }
-                maskedEditControlFind = myPanel.Controls.Find("txtC" + i.ToString() + "VATEdit", false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("txtC" + i.ToString() + "VATEdit", false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("txtC" + i.ToString() + "VATEdit");
                 }
-                maskedEditControlFind = myPanel.Controls.Find("txtC" + i.ToString() + "BruttoEdit", false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("txtC" + i.ToString() + "BruttoEdit", false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("txtC" + i.ToString() + "BruttoEdit");
                 }
-                maskedEditControlFind = myPanel.Controls.Find("txtC" + i.ToString() + "ZyskEdit", false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("txtC" + i.ToString() + "ZyskEdit", false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("txtC" + i.ToString() + "ZyskEdit");
                 }
-                maskedEditControlFind = myPanel.Controls.Find("cmdC" + i.ToString() + "Zapisz", false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("cmdC" + i.ToString() + "Zapisz", false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("cmdC" + i.ToString() + "Zapisz");
                 }
-                maskedEditControlFind = myPanel.Controls.Find("cmdZapiszWszystkie", false);
-                if (maskedEditControlFind != null && maskedEditControlFind.Length > 0)
+                findControl = myPanel.Controls.Find("cmdZapiszWszystkie", false);
+                if (findControl != null && findControl.Length > 0)
                 {
                     myPanel.Controls.RemoveByKey("cmdZapiszWszystkie");
                 }
@@ -338,7 +338,7 @@ namespace KalkulacjeCen
 
                     // Records that at least one level is enabled; the "save all" button exists
                     // only in that case.
-                    bFlaga = true;
+                    bCenaWlaczona = true;
                 }
             }
 
@@ -347,7 +347,7 @@ namespace KalkulacjeCen
 
             // With no enabled level there is no "save all" button. Later code must look it up with
             // Find or check this flag first, not index it by name directly.
-            if (bFlaga == true)
+            if (bCenaWlaczona == true)
             {
                 cmdWork = new Button();
                 cmdWork.Name = "cmdZapiszWszystkie";
@@ -421,7 +421,7 @@ namespace KalkulacjeCen
             }
             txtCKZyskEdit.TabIndex = nTabIndex;
             ++nTabIndex;
-            if (bFlaga == true)
+            if (bCenaWlaczona == true)
             {
                 myPanel.Controls["cmdZapiszWszystkie"].TabIndex = nTabIndex;
                 ++nTabIndex;
@@ -465,7 +465,7 @@ namespace KalkulacjeCen
             int i = 0;
             System.Windows.Forms.Control[] findControl = null;
             int nColumns = 0;
-            int nPosition1 = 0;
+            int nColumnCK = 0;
             int nPosition2 = 0;
             int nPosition3 = 0;
             int nWidth = 0;
@@ -486,12 +486,12 @@ namespace KalkulacjeCen
 
             // The card-price column comes right after the last enabled level. Example: nColumns 6
             // and three enabled levels give column 10.
-            nPosition1 = nColumns + 1;
+            nColumnCK = nColumns + 1;
             for (i = 1; i <= 10; ++i)
             {
                 if (m_Parameters.ObslugaCeny(i))
                 {
-                    ++nPosition1;
+                    ++nColumnCK;
                 }
             }
             // The delivery-price controls sit in the grid column at index nColumns, the same
@@ -563,7 +563,7 @@ namespace KalkulacjeCen
                 }
             }
             // The card-price column is last, after all enabled levels.
-            nPosition2 = GetColumnPosition(nPosition1);
+            nPosition2 = GetColumnPosition(nColumnCK);
             lCenaKartotekowa.Left = nPosition2;
             txtCKMarzaView.Left = nPosition2;
             txtCKNettoView.Left = nPosition2;
@@ -575,7 +575,7 @@ namespace KalkulacjeCen
             txtCKVATEdit.Left = nPosition2;
             txtCKBruttoEdit.Left = nPosition2;
             txtCKZyskEdit.Left = nPosition2;
-            nWidth = GetColumnWidth(nPosition1);
+            nWidth = GetColumnWidth(nColumnCK);
             lCenaKartotekowa.Width = nWidth;
             txtCKMarzaView.Width = nWidth;
             txtCKNettoView.Width = nWidth;
@@ -689,7 +689,7 @@ namespace KalkulacjeCen
         /// <summary>
         /// Same shared entry behaviour, but it neither records the starting text nor sets m_bEdit.
         /// </summary>
-        private void TxtEnter2(System.Object sender, System.EventArgs e)
+        private void TxtWartoscEnter(System.Object sender, System.EventArgs e)
         {
             ControlTools.TextBox_Enter(sender, e);
         }

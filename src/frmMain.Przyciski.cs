@@ -24,7 +24,7 @@ namespace KalkulacjeCen
             DataView dvTowarCena;
             DataView dvTowarCecha;
             DataView dvStawkaVat;
-            DataView dvMagWart;
+            DataView dvWynik;
             DataView dvDokument;
             Cursor myCursor;
 
@@ -175,9 +175,9 @@ namespace KalkulacjeCen
             // The target table's column order defines the objRow indexes below. Indexes 7-17 hold
             // the primary price set, 27-37 the other set, 38-48 margins, and 49-57 description and
             // extra fields.
-            dvMagWart = GetTableStructure();
-            dvMagWart.Table.Clear();
-            dvMagWart.Table.BeginLoadData();
+            dvWynik = GetTableStructure();
+            dvWynik.Table.Clear();
+            dvWynik.Table.BeginLoadData();
 
             long.TryParse(((ComboItem)cmbCecha.SelectedItem).Value.ToString(), out nCechaID);
 
@@ -206,7 +206,7 @@ namespace KalkulacjeCen
                 // Products with no tw_Cena row are dropped from the list entirely.
                 if (dvTowarCena.Count > 0)
                 {
-                    objRow = new object[dvMagWart.Table.Columns.Count];
+                    objRow = new object[dvWynik.Table.Columns.Count];
 
                     objRow[0] = dvTowar[nI]["mr_Id"];
                     objRow[1] = dvTowar[nI]["tw_Symbol"];
@@ -368,13 +368,13 @@ namespace KalkulacjeCen
                     objRow[56] = dvTowar[nI]["tw_Pole7"];
                     objRow[57] = dvTowar[nI]["tw_Pole8"];
 
-                    dvMagWart.Table.Rows.Add(objRow);
+                    dvWynik.Table.Rows.Add(objRow);
                 }
             }
 
             // RowFilters are reset so later lookups on these views do not start from the last
             // product's filter.
-            dvMagWart.Table.EndLoadData();
+            dvWynik.Table.EndLoadData();
 
             dvTowarCecha.RowFilter = "";
             dvTowarCena.RowFilter = "";
@@ -389,7 +389,7 @@ namespace KalkulacjeCen
 
             CzyscInfo();
 
-            myResultGrid.DataSource = dvMagWart;
+            myResultGrid.DataSource = dvWynik;
             FormatujSiatke(myResultGrid);
 
             // Sorting ascending by column 1 keeps rows of the same symbol adjacent. The bulk

@@ -47,8 +47,8 @@ namespace KalkulacjeCen
 		{
 			InitializeComponent();
 			GT gt = null;
-			string strC = "",strConnect = "Initial Catalog=";
-			string strPass = "Password=",strUser = "User ID=",strSet = "Data Source=";
+			string strC = "",strCatalog = "Initial Catalog=";
+			string strPass = "Password=",strUser = "User ID=",strSource = "Data Source=";
 			Boolean bLogin = false;
 			string strDataSource = "",strPassword = "",strUserID = "";
 			string strInitialCatalog = "",strMessage = "";
@@ -90,10 +90,10 @@ namespace KalkulacjeCen
 						}
 					}
 				}
-				nPos = strC.IndexOf(strConnect);
+				nPos = strC.IndexOf(strCatalog);
 				if (nPos >= 0)
 				{
-					nPos = nPos + strConnect.Length;
+					nPos = nPos + strCatalog.Length;
 					nPos2 = strC.IndexOf(";",nPos);
 					if (nPos2 >= 0)
 					{
@@ -101,10 +101,10 @@ namespace KalkulacjeCen
 						strInitialCatalog = strInitialCatalog.Trim();
 					}
 				}
-				nPos = strC.IndexOf(strSet);
+				nPos = strC.IndexOf(strSource);
 				if (nPos >= 0)
 				{
-					nPos = nPos + strSet.Length;
+					nPos = nPos + strSource.Length;
 					nPos2 = strC.IndexOf(";",nPos);
 					if (nPos2 >= 0)
 					{
@@ -347,7 +347,7 @@ namespace KalkulacjeCen
 			myCommand = new OleDbCommand();
 			try
 			{
-				int nTemp = 0;
+				int nWybrany = 0;
 				myCommand.Connection = m_Connection;
 				strSQL = "SELECT mag_Id, mag_Symbol, mag_Nazwa FROM sl_Magazyn";
 				strSQL = strSQL + " ORDER BY mag_Symbol";
@@ -367,7 +367,7 @@ namespace KalkulacjeCen
 					cmbMagazyn.Items.Add(new ComboItem(arr[1].ToString() + " - " + arr[2].ToString(), int.Parse(arr[0].ToString())));
 				}
 				myReader.Close();
-				nTemp = 0;
+				nWybrany = 0;
 				
 				//przy pierwszym uruchomieniu
 				//wykorzytywany jest zwrócony magazyn zawarty w liście rozwijającej
@@ -375,7 +375,7 @@ namespace KalkulacjeCen
 					for (int i = 1; i < cmbMagazyn.Items.Count; i++) {
 						if (((ComboItem)cmbMagazyn.Items[i]).Value.ToString() == 
 						    m_MagId.ToString()) {
-							nTemp = i;
+							nWybrany = i;
 							break;
 						}
 					}
@@ -383,14 +383,14 @@ namespace KalkulacjeCen
 					for (int i = 1; i < cmbMagazyn.Items.Count; i++) {
 						if (((ComboItem)cmbMagazyn.Items[i]).Value.ToString() == 
 						    m_Parameters.IdentyfikatorMagazynu.ToString()) {
-							nTemp = i;
+							nWybrany = i;
 							break;
 						}
 					}
 				}
 
 				if (cmbMagazyn.Items.Count > 0)
-					cmbMagazyn.SelectedIndex = nTemp;
+					cmbMagazyn.SelectedIndex = nWybrany;
 
 				strSQL = "SELECT grt_Id, grt_Nazwa FROM sl_GrupaTw";
 				strSQL = strSQL + " ORDER BY grt_Nazwa";
@@ -405,17 +405,17 @@ namespace KalkulacjeCen
 					cmbGrupa.Items.Add(new ComboItem(arr[1].ToString(), int.Parse(arr[0].ToString())));
 				}
 				myReader.Close();
-				nTemp = 0;
+				nWybrany = 0;
 				for (int i = 1; i < cmbGrupa.Items.Count; i++)
 				{
 					if (((ComboItem)cmbGrupa.Items[i]).Value.ToString() == m_Parameters.IdentyfikatorGrupyTowarowej.ToString())
 					{
-						nTemp = i;
+						nWybrany = i;
 						break;
 					}
 				}
 				if (cmbGrupa.Items.Count > 0)
-					cmbGrupa.SelectedIndex = nTemp;
+					cmbGrupa.SelectedIndex = nWybrany;
 
 				strSQL = "SELECT ctw_Id, ctw_Nazwa FROM sl_CechaTw";
 				strSQL = strSQL + " ORDER BY ctw_Nazwa";
@@ -430,17 +430,17 @@ namespace KalkulacjeCen
 					cmbCecha.Items.Add(new ComboItem(arr[1].ToString(), int.Parse(arr[0].ToString())));
 				}
 				myReader.Close();
-				nTemp = 0;
+				nWybrany = 0;
 				for (int i = 1; i < cmbCecha.Items.Count; i++)
 				{
 					if (((ComboItem)cmbCecha.Items[i]).Value.ToString() == m_Parameters.IdentyfikatorCechyTowarowej.ToString())
 					{
-						nTemp = i;
+						nWybrany = i;
 						break;
 					}
 				}
 				if (cmbCecha.Items.Count > 0)
-					cmbCecha.SelectedIndex = nTemp;
+					cmbCecha.SelectedIndex = nWybrany;
 			}
 			finally
 			{
@@ -582,13 +582,13 @@ namespace KalkulacjeCen
 		{
 			if (m_bProcessing)
 				return;
-			frmParametry myZakup = new frmParametry(m_Connection);
+			frmParametry myParametry = new frmParametry(m_Connection);
 			Cursor oldCursor = this.Cursor;
 			this.Cursor = Cursors.WaitCursor;
-			myZakup.ShowDialog(this);
+			myParametry.ShowDialog(this);
 			// After new parameters are confirmed they are re-read, the filters are re-applied and
 			// the edit panel is rebuilt, because the panel layout depends on the parameters.
-			if (myZakup.DialogResult == System.Windows.Forms.DialogResult.OK)
+			if (myParametry.DialogResult == System.Windows.Forms.DialogResult.OK)
 			{
 				m_Parameters.Read();
 				ComboItemChange(null, null);
@@ -596,7 +596,7 @@ namespace KalkulacjeCen
 				SetControlPositionAndWidth(null, null);
 				this.Invalidate();
 			}
-			myZakup.Dispose();
+			myParametry.Dispose();
 			this.Cursor = oldCursor;
 		}
 	}
