@@ -174,7 +174,7 @@ namespace KalkulacjeCen
 
 			dr = cmdSql.ExecuteReader();
 
-			values = new object[dr.FieldCount]; ;
+			values = new object[dr.FieldCount];
 			dv.Table = new DataTable("tabela");
 			for (int i = 0; i < dr.FieldCount; i++) dv.Table.Columns.Add(new DataColumn(A_fields[i]));
 
@@ -200,8 +200,6 @@ namespace KalkulacjeCen
 			dv.Table.EndLoadData();
 
 			dr.Close();
-
-			if (cmdSql != null) cmdSql = null;
 
 			return dv;
 		}

@@ -221,10 +221,9 @@ namespace KalkulacjeCen
             // The numbered price levels 1..10 follow the same formulas as the base price. Their
             // controls are looked up by name on myPanel, so a level's fields must be named
             // txtC{i}NettoEdit, VATEdit, BruttoEdit, MarzaEdit and ZyskEdit.
-            int iTmp = 10;
 
             // The sender matches at most one name, so at most one level is recalculated per leave.
-            for (int i = 1; i <= iTmp; i++)
+            for (int i = 1; i <= 10; i++)
             {
                 if (((TextBox)sender).Name == "txtC" + i + "NettoEdit")
                 {
@@ -441,7 +440,7 @@ namespace KalkulacjeCen
                     // From the base price profit field, Enter goes to the very next control in tab
                     // order, whatever its type. The operator binds weaker than the "is TextBox &&
                     // !ReadOnly" test, so this flag alone satisfies the condition.
-                    if (((TextBox)c).Name == "txtCKZyskEdit")
+                    if (c.Name == "txtCKZyskEdit")
                         bZysk = true;
 
                     // Read-only and non-text controls are skipped. The loop ends when
@@ -490,8 +489,6 @@ namespace KalkulacjeCen
         {
             Control[] ctrl = null;
 
-            int iTmp = 10;
-
             txtStawkaVAT.Text = "";
             txtPKWIU.Text = "";
             txtSWW.Text = "";
@@ -525,7 +522,7 @@ namespace KalkulacjeCen
 
             // Only levels enabled by ObslugaCeny are touched. Each control is checked for
             // existence because a level's fields may not exist on the panel.
-            for (int i = 1; i <= iTmp; i++)
+            for (int i = 1; i <= 10; i++)
             {
                 if (m_Parameters.ObslugaCeny(i))
                 {
@@ -580,7 +577,6 @@ namespace KalkulacjeCen
             Control[] ctrl = null;
 
             double dNetto = 0, dVAT = 0, dBrutto = 0, dMarza = 0, dZysk = 0;
-            int iTmp = 10;
 
             int nDokDostawyId = 0;
             // Becomes true if at least one price level is enabled. The save-all button is enabled
@@ -640,7 +636,7 @@ namespace KalkulacjeCen
             txtCKMarzaEdit.Text = dMarza.ToString("#0.00");
             txtCKMarzaEdit.ReadOnly = false;
              
-            for (int i = 1; i <= iTmp; i++)
+            for (int i = 1; i <= 10; i++)
             {
                 if (m_Parameters.ObslugaCeny(i))
                 {

@@ -352,7 +352,7 @@ namespace KalkulacjeCen
                     m_dtDateFrom = DateTime.Today.AddDays(-30);
                     m_dtDateTo = DateTime.Today;
                     break;
-                case 7: // define from
+                case 7: // any month
                     var f = new frmOkres(true, m_dtDateFrom, m_dtDateTo);
                     if (f.ShowDialog(this) == DialogResult.OK)
                     {
@@ -370,7 +370,7 @@ namespace KalkulacjeCen
                         return;
                     }
                     break;
-                case 8: // define to
+                case 8: // any period
                     f = new frmOkres(false, m_dtDateFrom, m_dtDateTo);
                     if (f.ShowDialog(this) == DialogResult.OK)
                     {

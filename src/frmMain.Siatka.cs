@@ -69,7 +69,7 @@ namespace KalkulacjeCen
 
             // Widths and row height are kept under HKEY_CURRENT_USER, so each Windows user has
             // their own layout.
-            gv.RegisterPrefsPath = "SOFTWARE\\FENVEREN\\KalkulacjeCen\\Lista";
+            gv.RegisterPrefsPath = AppRegistryKey + "\\Lista";
 
             if (gv.RegisterPrefsPath != null && gv.RegisterPrefsPath != "")
             {

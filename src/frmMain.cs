@@ -373,16 +373,14 @@ namespace KalkulacjeCen
 				//wykorzytywany jest zwrócony magazyn zawarty w liście rozwijającej
 				if (m_Parameters.IdentyfikatorMagazynu == -1) {
 					for (int i = 1; i < cmbMagazyn.Items.Count; i++) {
-						if (((ComboItem)cmbMagazyn.Items[i]).Value.ToString() == 
-						    m_MagId.ToString()) {
+						if (((ComboItem)cmbMagazyn.Items[i]).Value == m_MagId) {
 							nWybrany = i;
 							break;
 						}
 					}
 				} else {
 					for (int i = 1; i < cmbMagazyn.Items.Count; i++) {
-						if (((ComboItem)cmbMagazyn.Items[i]).Value.ToString() == 
-						    m_Parameters.IdentyfikatorMagazynu.ToString()) {
+						if (((ComboItem)cmbMagazyn.Items[i]).Value == m_Parameters.IdentyfikatorMagazynu) {
 							nWybrany = i;
 							break;
 						}
@@ -408,7 +406,7 @@ namespace KalkulacjeCen
 				nWybrany = 0;
 				for (int i = 1; i < cmbGrupa.Items.Count; i++)
 				{
-					if (((ComboItem)cmbGrupa.Items[i]).Value.ToString() == m_Parameters.IdentyfikatorGrupyTowarowej.ToString())
+					if (((ComboItem)cmbGrupa.Items[i]).Value == m_Parameters.IdentyfikatorGrupyTowarowej)
 					{
 						nWybrany = i;
 						break;
@@ -433,7 +431,7 @@ namespace KalkulacjeCen
 				nWybrany = 0;
 				for (int i = 1; i < cmbCecha.Items.Count; i++)
 				{
-					if (((ComboItem)cmbCecha.Items[i]).Value.ToString() == m_Parameters.IdentyfikatorCechyTowarowej.ToString())
+					if (((ComboItem)cmbCecha.Items[i]).Value == m_Parameters.IdentyfikatorCechyTowarowej)
 					{
 						nWybrany = i;
 						break;
