@@ -27,7 +27,7 @@ namespace KalkulacjeCen.Tests
 		}
 
 		[Fact]
-		public void J5_LeavingAnEditBoxFillsTheOtherFourEnterGoesOnAndOnlyNumbersAreTaken()
+		public void LeavingAnEditBoxFillsTheOtherFourEnterGoesOnAndOnlyNumbersAreTaken()
 		{
 			Baza.Przygotuj();
 			using (frmMain f = Okno.Otworz())
@@ -71,7 +71,7 @@ namespace KalkulacjeCen.Tests
 		}
 
 		[Fact]
-		public void J6_ChangingTheCardPriceWritesTwCenaAndTheRow()
+		public void ChangingTheCardPriceWritesTwCenaAndTheRow()
 		{
 			Baza.Przygotuj();
 			using (frmMain f = Okno.Otworz())
@@ -90,7 +90,7 @@ namespace KalkulacjeCen.Tests
 		}
 
 		[Fact]
-		public void J7_SavingOneLevelAndAllLevelsWritesTwCenaAndTheRow()
+		public void SavingOneLevelAndAllLevelsWritesTwCenaAndTheRow()
 		{
 			Baza.Przygotuj();
 			using (frmMain f = Okno.Otworz())
@@ -111,7 +111,7 @@ namespace KalkulacjeCen.Tests
 		}
 
 		[Fact]
-		public void J8_BulkChangeByPercentUpOnCardPriceAndByAmountDownOnALevel()
+		public void BulkChangeByPercentUpOnCardPriceAndByAmountDownOnALevel()
 		{
 			Baza.Przygotuj();
 			using (frmMain f = Okno.Otworz())

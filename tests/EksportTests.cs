@@ -11,7 +11,7 @@ namespace KalkulacjeCen.Tests
 	public class EksportTests
 	{
 		[Fact]
-		public void J10_ExportWritesHeadersOneRowPerListedRowAndTotals()
+		public void ExportWritesHeadersOneRowPerListedRowAndTotals()
 		{
 			Baza.Przygotuj();
 			string plik = Path.Combine(Path.GetTempPath(), "kalkulacje_eksport.xlsx"), nieKatalog = Path.Combine(Path.GetTempPath(), "kalkulacje_plik");

@@ -15,7 +15,7 @@ namespace KalkulacjeCen.Tests
 		}
 
 		[Fact]
-		public void J2_ListsAreFilledWithSavedIdsSelectedAndGridAndPanelFollowParameters()
+		public void ListsAreFilledWithSavedIdsSelectedAndGridAndPanelFollowParameters()
 		{
 			Baza.Przygotuj(Baza.Ustawienia + "'2', '2', '1', '9', '1', '1', '5', '5', '1')");
 			using (frmMain f = Okno.Otworz())
@@ -35,7 +35,7 @@ namespace KalkulacjeCen.Tests
 		}
 
 		[Fact]
-		public void J3_DeliveryModeListsDeliveriesOfThePeriodAndProductModeListsStock()
+		public void DeliveryModeListsDeliveriesOfThePeriodAndProductModeListsStock()
 		{
 			Baza.Przygotuj();
 			using (frmMain f = Okno.Otworz())
@@ -56,7 +56,7 @@ namespace KalkulacjeCen.Tests
 		}
 
 		[Fact]
-		public void J4_DetailsOfTheSelectedRowAndKeysMoveTheCurrentRow()
+		public void DetailsOfTheSelectedRowAndKeysMoveTheCurrentRow()
 		{
 			Baza.Przygotuj();
 			using (frmMain f = Okno.Otworz())

@@ -15,7 +15,7 @@ namespace KalkulacjeCen.Tests
 		}
 
 		[Fact]
-		public void J9_FilterKeepsMatchingRowsAndNoFilterBringsAllBack()
+		public void FilterKeepsMatchingRowsAndNoFilterBringsAllBack()
 		{
 			Baza.Przygotuj("ALTER TABLE tw_Parametr ALTER COLUMN twp_NazwaCeny4 DROP NOT NULL, ALTER COLUMN twp_Nazwa2 DROP NOT NULL;"
 				+ " UPDATE tw_Parametr SET twp_NazwaCeny4 = NULL, twp_Nazwa2 = NULL; UPDATE tw__Towar SET tw_Opis = 'rabat 5% [promocja]' WHERE tw_Id = 2");
@@ -72,7 +72,7 @@ namespace KalkulacjeCen.Tests
 		}
 
 		[Fact]
-		public void J12_FixedPeriodItemsSetDatesAndLabelAndTheCheckboxSwitchesModes()
+		public void FixedPeriodItemsSetDatesAndLabelAndTheCheckboxSwitchesModes()
 		{
 			Baza.Przygotuj();
 			using (frmMain f = Okno.Otworz())
@@ -138,7 +138,7 @@ namespace KalkulacjeCen.Tests
 		}
 
 		[Fact]
-		public void J13_ShowDeliveryDocumentAsksSferaForTheRowsDocument()
+		public void ShowDeliveryDocumentAsksSferaForTheRowsDocument()
 		{
 			Baza.Przygotuj();
 			using (frmMain f = Okno.Otworz())
@@ -161,7 +161,7 @@ namespace KalkulacjeCen.Tests
 		}
 
 		[Fact]
-		public void J14_PanelFieldsFollowGridColumnsAfterWidthChangeAndResizeClockAndBlink()
+		public void PanelFieldsFollowGridColumnsAfterWidthChangeAndResizeClockAndBlink()
 		{
 			Baza.Przygotuj();
 			using (frmMain f = Okno.Otworz())

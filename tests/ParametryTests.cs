@@ -20,7 +20,7 @@ namespace KalkulacjeCen.Tests
 		}
 
 		[Fact]
-		public void J11_ParametersSavedInTheDialogAreReadBackAndChangeTheMainWindow()
+		public void ParametersSavedInTheDialogAreReadBackAndChangeTheMainWindow()
 		{
 			Baza.Przygotuj();
 			using (frmMain f = Okno.Otworz())

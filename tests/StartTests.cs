@@ -8,7 +8,7 @@ namespace KalkulacjeCen.Tests
 	public class StartTests
 	{
 		[Fact]
-		public void J1_StartPutsCompanyIntoCaptionThenRefusesUnlicensedTaxNumberAndCloses()
+		public void StartPutsCompanyIntoCaptionThenRefusesUnlicensedTaxNumberAndCloses()
 		{
 			Baza.Przygotuj();
 			ADODB.Connection con = new ADODB.ConnectionClass();
